@@ -1,0 +1,43 @@
+namespace ObreVia
+{
+	/// <summary>
+	/// AppState holds the current connection stage of the client.
+	/// </summary>
+	internal enum AppState {NotConnected, CtrlConnected, DataConnected, Connecting, Initializing}
+
+	internal enum FtpCmd {CWD, DELE, PASS, PORT, 
+	RETR, STOR, TYPE, USER, ABOR, LIST, PWD, QUIT, CLOSE,
+	CONNECT, RNTO, APPE, RNFR, RMD, MKD, REST, PASV, NULL};
+
+	internal enum QueueCmd {SendFile, GetFile}
+
+	internal enum FtpFunct{GetFile,SendFile,Connect,ShowDir,DeleteDir,CreateDir,
+		MivaNorFTPTransfer,Login,Exit,Help,ChangeDir,CurrentDir,
+		AppendSendFile, RenameFile, DeleteFile, CommandQueue,QueueSend, QueueGet, PasvShowDir,PasvSendFile,PasvGetFile}
+
+	public enum VALIDATION_ERRORTYPE
+	{
+		ERROR,
+		WARNING
+	}
+	public enum XMLNODE_TYPE
+	{
+		Element,
+		Attribute,
+		/// <summary>
+		/// SimpleType and ComplexType both have the value 2, so a switch cannot tell them apart
+		/// from each other.
+		/// </summary>
+		SimpleType = 2,
+		ComplexType = 2
+	}
+	public enum NAMESPACE_TYPE
+	{
+		Document,
+		External,
+		/// <summary>
+		/// Nothing shares the value 1 with External, so comparing against either matches both.
+		/// </summary>
+		Nothing = 1
+	}
+}
