@@ -18,7 +18,9 @@ namespace ObreVia
 	public enum VALIDATION_ERRORTYPE
 	{
 		ERROR,
-		WARNING
+		WARNING,
+		VALIDATION_ERROR = ERROR,
+		VALIDATION_WARNING = WARNING
 	}
 	public enum XMLNODE_TYPE
 	{
@@ -38,6 +40,9 @@ namespace ObreVia
 		/// <summary>
 		/// Nothing shares the value 1 with External, so comparing against either matches both.
 		/// </summary>
-		Nothing = 1
+		Nothing = 1,
+		SAME_NAMESPACE = Document,
+		DIFFERENT_NAMESPACE = External,
+		NONE = Nothing
 	}
 }

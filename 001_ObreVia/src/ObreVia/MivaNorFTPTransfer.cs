@@ -1297,6 +1297,11 @@ namespace ObreVia
                                             DataCtrlSendBin();
                                             ProcessFtpRply(CmdCtrlRecvCmd());
                                             break;
+
+                                        case FtpCmd.RETR:
+                                            DataCtrlRecvBin();
+                                            ProcessFtpRply(CmdCtrlRecvCmd());
+                                            break;
                                         default:
                                             break;
                                     }

@@ -210,7 +210,7 @@ namespace ObreVia
 				string _fileName;
 				foreach (string fileName in fileNames)
 				{
-					_fName = fileName.Remove(0,fileName.LastIndexOf(@"\")+1);
+					_fName = System.IO.Path.GetFileName(fileName);
 					_fileName="";
 					// The name must be longer than the prefix, so "Doc" alone does not count but
 					// "Document.xml" does.
