@@ -183,7 +183,7 @@ namespace XMLQuikBuilderLib
 					pAnyControl is RENVAREXBooleanType ||
 					pAnyControl is RENVAREXTextBox ||
 					pAnyControl is RENVAREXGroupBox ||
-					pAnyControl is XhtmlTextBox)
+					pAnyControl is NBGxhtmlTextBox)
 				{
 					ProcessControlData(pAnyControl,eControlType,nodeName,ElementNameSpace,ElementNSType);
 				}
@@ -227,8 +227,8 @@ namespace XMLQuikBuilderLib
 				int index = 1;
 						foreach (string xmlFilePath in xmlFileLists)
 						{
-							// Keeps only the part after the last backslash.
-							string xmlFileName = xmlFilePath.Remove(0,xmlFilePath.LastIndexOf(@"\") + 1);
+							// Keeps only the file name.
+							string xmlFileName = Path.GetFileName(xmlFilePath);
 							string tempSubStr = "";
 							// Names no longer than the base are skipped, which keeps the Substring
 							// call in range.
@@ -300,7 +300,7 @@ namespace XMLQuikBuilderLib
 				XmlNode itemNode = null;
 				if (mRootElement != null)
 				{
-					// With an empty node name only an XhtmlTextBox is bound.
+					// With an empty node name only an NBGxhtmlTextBox is bound.
 					if (nodeName.Length > 0)
 					{
 						if (eControlType == XmlNodeType.Element)
@@ -369,9 +369,9 @@ namespace XMLQuikBuilderLib
 							pGroupBox.SetItem(itemNode);
 						}
 					}
-					else if (pAnyControl is XhtmlTextBox)
+					else if (pAnyControl is NBGxhtmlTextBox)
 					{
-						XhtmlTextBox pHTMLBox = (XhtmlTextBox)pAnyControl;
+						NBGxhtmlTextBox pHTMLBox = (NBGxhtmlTextBox)pAnyControl;
 						if (pMainGUI.mXmlParsingHandled == true)
 						{
                             //Special case if the document is loaded from a saved xml

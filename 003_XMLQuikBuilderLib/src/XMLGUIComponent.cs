@@ -2752,7 +2752,7 @@ namespace XMLQuikBuilderLib
 		/// <param name="EleNameSpaceType">Type of the ele name space.</param>
 		private void ProcessDataType(XmlSchemaDatatype DType, XmlNodeType nodeType, RENVAREXTabPage pTabPage,
 			RENVAREXGroupBox pGroupBox, string controlName, bool bRequired,
-			string DefaultValue, string FixedValue, string ElementnameSpace, NAMESPACE_TYPE EleNameSpaceType)
+			string DefaultValue, string FixedValue, string ElementnameSpace, NAMESPACE_TYPE EleNameSpaceType, bool bCreateNode = false)
 		{
 			try
 			{
@@ -2959,7 +2959,7 @@ namespace XMLQuikBuilderLib
 						aObject.Name = loObjectName.ToString();
 						//End ...
 	
-						pGroupBox.AddControl(aObject, nodeType, controlName,ElementnameSpace,EleNameSpaceType, false);
+						pGroupBox.AddControl(aObject, nodeType, controlName,ElementnameSpace,EleNameSpaceType, bCreateNode);
 					}
 				}
 			}
@@ -4157,6 +4157,8 @@ namespace XMLQuikBuilderLib
 			if (myExc != null)
 			{
 				setRunTimeErrorInfo(myExc.Message, myExc.LineNumber, myExc.LinePosition);
+				if (this.XQBValidationErrorEvent != null)
+					this.XQBValidationErrorEvent(this, EventArgs.Empty);
 			}
 		}
 
@@ -4615,7 +4617,7 @@ namespace XMLQuikBuilderLib
 				// Strips the folder and a four-character extension, for example "C:\\s\\order.xsd"
 				// gives "order". A name shorter than four characters after the folder throws, and
 				// the exception is recorded, so "" is returned.
-				lostrXSDFileNoExt=this.mXsdFilename.Remove(0,this.mXsdFilename.LastIndexOf("\\")+1);
+				lostrXSDFileNoExt=Path.GetFileName(this.mXsdFilename);
 				lostrXSDFileNoExt=lostrXSDFileNoExt.Remove(lostrXSDFileNoExt.Length-4,4);
 			}
 			catch (Exception exc)
@@ -4710,6 +4712,11 @@ namespace XMLQuikBuilderLib
 		/// File save event.
 		/// </summary>
 		public event XQBFileSaveEventHandler XQBFileSaveEvent;
+
+		/// <summary>
+		/// Validation error event.
+		/// </summary>
+		public event XQBValidationErrorEventHandler XQBValidationErrorEvent;
 	}
 
 	

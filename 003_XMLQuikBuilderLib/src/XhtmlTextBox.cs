@@ -8,7 +8,7 @@ using XMLQuikBuilderLib;
 /// Raw XML editor. On focus loss the text is parsed, and its root element replaces the content of
 /// the data node that the control name addresses.
 /// </summary>
-internal class XhtmlTextBox : RichTextBox
+internal class NBGxhtmlTextBox : RichTextBox
 {
 	internal NBGGUICollection GuiParent;
 	private XMLGUIComponent pMainGUI;
@@ -23,7 +23,7 @@ internal class XhtmlTextBox : RichTextBox
 	internal XmlNode mDataNode = null;
 	internal string NameSpace = "";
 
-	internal XhtmlTextBox(XMLGUIComponent pMain, NBGGUICollection pParent)
+	internal NBGxhtmlTextBox(XMLGUIComponent pMain, NBGGUICollection pParent)
 	{
 		pMainGUI = pMain;
 		GuiParent = pParent;
@@ -161,7 +161,7 @@ internal class XhtmlTextBox : RichTextBox
 	{
 		try
 		{
-			XhtmlTextBox pText = (XhtmlTextBox)sender;
+			NBGxhtmlTextBox pText = (NBGxhtmlTextBox)sender;
 
 			int Index = pText.Name.LastIndexOf("_");
 			string Name = pText.Name.Remove(0,Index+1);

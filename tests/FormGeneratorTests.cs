@@ -1,0 +1,262 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using XMLQuikBuilderLib;
+using Xunit;
+
+namespace XMLQuikBuilder.Tests
+{
+	public class FormGeneratorTests
+	{
+		static readonly string Schema = Path.GetFullPath("data/order.xsd");
+		readonly string folder = Path.Combine(Path.GetTempPath(), "xqb-" + Guid.NewGuid().ToString("N"));
+
+		public FormGeneratorTests()
+		{
+			Directory.CreateDirectory(folder);
+		}
+
+		/// <summary>
+		/// A new data file from the schema: the root element picker is answered with OK.
+		/// </summary>
+		XMLGUIComponent Create()
+		{
+			XMLGUIComponent component = new XMLGUIComponent("STUDIO_EDITION_KEY");
+			Gui.Answer(picker => Gui.Press(picker, "OK"));
+			Assert.True(component.CreateXML(Schema, folder, ""));
+			component.GUI().Show();
+			return component;
+		}
+
+		XMLGUIComponent Open(string xml)
+		{
+			File.WriteAllText(Path.Combine(folder, "saved.xml"), xml);
+			XMLGUIComponent component = new XMLGUIComponent("INTERNAL_EDITION_KEY");
+			Assert.True(component.OpenXML(Schema, folder, "saved.xml"));
+			component.GUI().Show();
+			return component;
+		}
+
+		/// <summary>
+		/// The input control of type T bound to the XML node with this name.
+		/// </summary>
+		static T Input<T>(Control parent, string node) where T : Control
+		{
+			foreach (Control control in parent.Controls)
+			{
+				FieldInfo field = control.GetType().GetField("mDataNode", BindingFlags.NonPublic | BindingFlags.Instance);
+				XmlNode bound = (control is T && field != null) ? (XmlNode)field.GetValue(control) : null;
+				if (bound != null && bound.LocalName == node)
+					return (T)control;
+				T inner = Input<T>(control, node);
+				if (inner != null)
+					return inner;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Types into a field and leaves it, which is when the field writes its node.
+		/// </summary>
+		static void Type(Control control, string text)
+		{
+			control.Text = text;
+			typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		static void Click(Form form, string name)
+		{
+			((Button)form.Controls.Find(name, true)[0]).PerformClick();
+		}
+
+		XmlDocument Saved(XMLGUIComponent component)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(folder, component.XMLFileName));
+			return doc;
+		}
+
+		[Fact]
+		public void CreateXMLBuildsFormAndSavesTypedValues()
+		{
+			Gui.Run(() =>
+			{
+				XMLGUIComponent component = Create();
+				string saved = null;
+				component.XQBFileSaveEvent += (sender, e) => saved = e.FileName;
+				Form gui = component.GUI();
+
+				Type(Input<TextBox>(gui, "Customer"), "Ann");
+				Type(Input<TextBox>(gui, "Quantity"), "42");
+				Type(Input<TextBox>(gui, "id"), "A-7");
+				Type(Input<TextBox>(gui, "Price"), "12");
+				ComboBox colour = Input<ComboBox>(gui, "Colour");
+				Assert.Equal(new[] { "Red", "Blue" }, colour.Items.Cast<string>());
+				colour.SelectedItem = "Blue";
+				Type(colour, "Blue");
+				Type(Input<ComboBox>(gui, "Gift"), "False");
+				DateTimePicker shipped = Input<DateTimePicker>(gui, "Shipped");
+				shipped.Value = new DateTime(2024, 5, 17);
+				Type(shipped, shipped.Text);
+				Click(gui, "cmdSave");
+
+				Assert.Equal("Order1.xml", component.XMLFileName, true);
+				Assert.NotNull(saved);
+				XmlElement order = Saved(component).DocumentElement;
+				Assert.Equal("A-7", order.GetAttribute("id"));
+				Assert.Equal("Ann", order["Customer"].InnerText);
+				Assert.Equal("42", order["Quantity"].InnerText);
+				Assert.Equal("Blue", order["Colour"].InnerText);
+				Assert.Equal("2024-05-17", order["Shipped"].InnerText);
+				Assert.Equal("False", order["Gift"].InnerText);
+				Assert.Equal("12", order["Item"]["Price"].InnerText);
+				component.DestroyGUI();
+
+				// the next new file beside it is numbered on
+				XMLGUIComponent second = Create();
+				Assert.Equal("Order2.xml", second.XMLFileName, true);
+				second.GUI().Dispose();
+			});
+		}
+
+		[Fact]
+		public void PickerCancelAbortsCreateXML()
+		{
+			Gui.Run(() =>
+			{
+				XMLGUIComponent component = new XMLGUIComponent("STUDIO_EDITION_KEY");
+				Gui.Answer(picker => Gui.Press(picker, "Cancel"));
+				Assert.False(component.CreateXML(Schema, folder, "x.xml"));
+				Assert.Equal("Action Cancelled", component.RunTimeErrorInfo[component.RunTimeErrorCount - 1].mErrorMessage);
+			});
+		}
+
+		[Fact]
+		public void OpenXMLShowsValuesAndSavesChanges()
+		{
+			Gui.Run(() =>
+			{
+				XMLGUIComponent component = Open("<Order id=\"B-1\"><Customer>Bob</Customer><Quantity>3</Quantity><Colour>Red</Colour><Shipped>2023-01-02</Shipped><Gift>True</Gift><Item><Name>Pen</Name><Price>5</Price></Item><Delivery><Post>Box 9</Post></Delivery></Order>");
+				Form gui = component.GUI();
+				Assert.Equal("Bob", Input<TextBox>(gui, "Customer").Text);
+				Assert.Equal("Red", Input<ComboBox>(gui, "Colour").Text);
+				Assert.Equal("Pen", Input<TextBox>(gui, "Name").Text);
+
+				Type(Input<TextBox>(gui, "Customer"), "Carol");
+				Click(gui, "cmdSave");
+
+				XmlElement order = Saved(component).DocumentElement;
+				Assert.Equal("Carol", order["Customer"].InnerText);
+				Assert.Equal("Box 9", order["Delivery"]["Post"].InnerText);
+				component.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void FacetsSchemaErrorsAndInvalidDataAreReported()
+		{
+			Gui.Run(() =>
+			{
+				// a value over maxInclusive is refused with a message and not written
+				XMLGUIComponent component = Create();
+				TextBox quantity = Input<TextBox>(component.GUI(), "Quantity");
+				Type(quantity, "50");
+				string message = null;
+				Gui.Answer(box => { message = box.Text; Gui.Press(box, "OK"); });
+				Type(quantity, "150");
+				Assert.NotNull(message);
+				Assert.Equal("50", ((XmlNode)quantity.GetType().GetField("mDataNode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quantity)).InnerText);
+				Type(quantity, "100");
+				TextBox price = Input<TextBox>(component.GUI(), "Price");
+				message = null;
+				Gui.Answer(box => { message = box.Text; Gui.Press(box, "OK"); });
+				Type(price, "12345");
+				Assert.NotNull(message);
+				price.Text = "1234";
+				component.GUI().Dispose();
+
+				// a schema with an error fills SchemaCompilationError
+				string broken = Path.Combine(folder, "broken.xsd");
+				File.WriteAllText(broken, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"A\" type=\"xs:nosuch\"/></xs:schema>");
+				XMLGUIComponent bad = new XMLGUIComponent("STUDIO_EDITION_KEY");
+				Gui.Answer(picker => Gui.Press(picker, "Cancel"));
+				bad.CreateXML(broken, folder, "");
+				Assert.True(bad.SchemaCompilationErrorCount > 0);
+				Assert.Contains("nosuch", bad.SchemaCompilationError[0].mErrorMessage);
+
+				// an invalid data file records runtime errors and raises the validation event
+				File.WriteAllText(Path.Combine(folder, "invalid.xml"), "<Order><Customer>Dan</Customer><Quantity>many</Quantity></Order>");
+				XMLGUIComponent invalid = new XMLGUIComponent("STUDIO_EDITION_KEY");
+				int raised = 0;
+				invalid.XQBValidationErrorEvent += (sender, e) => { Assert.Same(invalid, sender); raised++; };
+				invalid.OpenXML(Schema, folder, "invalid.xml");
+				Assert.True(raised > 0);
+				Assert.True(invalid.RunTimeErrorCount >= raised);
+				invalid.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void ControlBoxAddsAndDeletesRepeatedElements()
+		{
+			Gui.Run(() =>
+			{
+				XMLGUIComponent component = Create();
+				Form gui = component.GUI();
+				Type(Input<TextBox>(gui, "Name"), "First");
+				Click(gui, "cmdNew");
+				Type(Input<TextBox>(gui, "Name"), "Second");
+				Click(gui, "cmdSave");
+				XmlNodeList items = Saved(component).DocumentElement.SelectNodes("Item");
+				Assert.Equal(2, items.Count);
+				Assert.Equal("First", items[0]["Name"].InnerText);
+				Assert.Equal("Second", items[1]["Name"].InnerText);
+
+				Click(gui, "cmdDelete");
+				Click(gui, "cmdSave");
+				Assert.Equal(1, Saved(component).DocumentElement.SelectNodes("Item").Count);
+				component.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void ChoiceWritesSelectedOption()
+		{
+			Gui.Run(() =>
+			{
+				XMLGUIComponent component = Create();
+				Form gui = component.GUI();
+				gui.Controls.Find("_Courier", true).OfType<RadioButton>().Single().Checked = true;
+				ComboBox courier = Input<ComboBox>(gui, "Courier");
+				courier.SelectedItem = "UPS";
+				Type(courier, "UPS");
+				Click(gui, "cmdSave");
+				XmlElement delivery = Saved(component).DocumentElement["Delivery"];
+				Assert.Null(delivery["Post"]);
+				Assert.Equal("UPS", delivery["Courier"].InnerText);
+				component.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void CloseAsksToSaveAndRenameChangesFileName()
+		{
+			Gui.Run(() =>
+			{
+				XMLGUIComponent component = Create();
+				Form gui = component.GUI();
+				Gui.Answer(input => { ((RENVAREXInputBox)input).txtText.Text = "renamed.xml"; Gui.Press(input, "OK"); });
+				Click(gui, "cmdRenameXml");
+				Assert.Equal("renamed.xml", component.XMLFileName);
+
+				Type(Input<TextBox>(gui, "Customer"), "Eve");
+				Gui.Answer(ask => Gui.Press(ask, "Yes"));
+				gui.Close();
+				Assert.Equal("Eve", Saved(component).DocumentElement["Customer"].InnerText);
+			});
+		}
+	}
+}
