@@ -186,7 +186,7 @@ namespace XMLQuikBuilder
 			// Timer ticks run on the UI thread, so none fire during Load. mPreferences is created
 			// before the first tick can read it.
 			AppTimer.Enabled = false;
-			ObreVia.LicenseProvider provider = new LicenseProvider();
+			ObreVia.LicenseProvider provider = new ObreVia.LicenseProvider();
 			provider.ProductCode = "XQBRelease1.5";
 			provider.NetworkRegPath = @"SOFTWARE\DRADATOR\NetworkLicPath";
 			provider.NetworkRegKey = @"XML_Quik_Builder_v1.5";
@@ -2388,15 +2388,13 @@ namespace XMLQuikBuilder
 							{
 								dynamicGUI.CreateXML(sbXSD.ToString(),
 									xmlFolder,
-									xmlName,
-									sbGUIConfig.ToString());
+									xmlName);
 							}
 							else
 							{
 								dynamicGUI.OpenXML(sbXSD.ToString(),
 									xmlFolder,
-									xmlName ,
-									sbGUIConfig.ToString());
+									xmlName);
 							}
 							this.PopulateCompilationErrorList();
 							this.PopulateRuntimeErrorList(dynamicGUI);
