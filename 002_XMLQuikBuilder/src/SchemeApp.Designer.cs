@@ -286,15 +286,16 @@ namespace XMLQuikBuilder
 			// SchemeApp
 			// 
 			this.ClientSize = new Size(800, 560);
+			// the strips stay in front of the sliding panels; docking runs from the last added
+			this.Controls.Add(this.lblLogo);
+			this.Controls.Add(this.pnlError);
+			this.Controls.Add(this.pnlslider);
+			this.Controls.Add(this.StatusBar);
+			this.Controls.Add(this.AppToolBar);
 			this.Controls.Add(this.grpTree);
 			this.Controls.Add(this.grpProperties);
 			this.Controls.Add(this.grpCompilationError);
 			this.Controls.Add(this.grpException);
-			this.Controls.Add(this.pnlError);
-			this.Controls.Add(this.pnlslider);
-			this.Controls.Add(this.lblLogo);
-			this.Controls.Add(this.AppToolBar);
-			this.Controls.Add(this.StatusBar);
 			this.Menu = this.AppMenu;
 			this.Name = "SchemeApp";
 			this.Text = "XML Quik Builder";
