@@ -165,14 +165,14 @@ namespace XMLQuikBuilder.Tests
 				TextBox quantity = Input<TextBox>(component.GUI(), "Quantity");
 				Type(quantity, "50");
 				string message = null;
-				Gui.Answer(box => { message = box.Text; Gui.Press(box, "OK"); });
+				Gui.Answer(box => { message = box.Text; return Gui.Press(box, "OK"); });
 				Type(quantity, "150");
 				Assert.NotNull(message);
 				Assert.Equal("50", ((XmlNode)quantity.GetType().GetField("mDataNode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quantity)).InnerText);
 				Type(quantity, "100");
 				TextBox price = Input<TextBox>(component.GUI(), "Price");
 				message = null;
-				Gui.Answer(box => { message = box.Text; Gui.Press(box, "OK"); });
+				Gui.Answer(box => { message = box.Text; return Gui.Press(box, "OK"); });
 				Type(price, "12345");
 				Assert.NotNull(message);
 				price.Text = "1234";
@@ -248,7 +248,7 @@ namespace XMLQuikBuilder.Tests
 			{
 				XMLGUIComponent component = Create();
 				Form gui = component.GUI();
-				Gui.Answer(input => { ((RENVAREXInputBox)input).txtText.Text = "renamed.xml"; Gui.Press(input, "OK"); });
+				Gui.Answer(input => { ((RENVAREXInputBox)input).txtText.Text = "renamed.xml"; return Gui.Press(input, "OK"); });
 				Click(gui, "cmdRenameXml");
 				Assert.Equal("renamed.xml", component.XMLFileName);
 

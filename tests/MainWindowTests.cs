@@ -26,7 +26,8 @@ namespace XMLQuikBuilder.Tests
 
 		internal static object Call(object target, string method, params object[] args)
 		{
-			return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+			return target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+				.Single(candidate => candidate.Name == method && candidate.GetParameters().Length == args.Length).Invoke(target, args);
 		}
 
 		internal static T Field<T>(object target, string name)
@@ -153,7 +154,7 @@ namespace XMLQuikBuilder.Tests
 			{
 				SchemeApp app = NewMainWindow();
 				Form shown = null;
-				Gui.Answer(about => { shown = about; Gui.Press(about, "OK"); });
+				Gui.Answer(about => { shown = about; return Gui.Press(about, "OK"); });
 				Field<MenuItem>(app, "mnuAbout").PerformClick();
 				Assert.IsType<About>(shown);
 				Assert.False(shown.Visible);

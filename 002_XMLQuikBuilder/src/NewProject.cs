@@ -540,9 +540,9 @@ public class NewProject : System.Windows.Forms.Form
 		try {
 			string exeDirectory = System.Windows.Forms.Application.ExecutablePath;
 			string baseDirectory;
-			// Keeps the executable's folder with its trailing backslash. For example,
+			// Keeps the executable's folder with its trailing separator. For example,
 			// "C:\App\X.exe" becomes "C:\App\", so "Samples" can be appended directly.
-			baseDirectory = exeDirectory.Remove((exeDirectory.LastIndexOf((@"\")) + 1), (exeDirectory.Length - exeDirectory.LastIndexOf((@"\")) - 1));
+			baseDirectory = System.IO.Path.GetDirectoryName(exeDirectory) + System.IO.Path.DirectorySeparatorChar;
 			// Samples are matched by their display text, so renaming a list item in the designer
 			// stops it from filling the fields.
 			if ((li != null) && (li.Text == "PurchaseOrder"))

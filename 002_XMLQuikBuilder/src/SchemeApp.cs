@@ -548,10 +548,9 @@ namespace XMLQuikBuilder
 			try
 			{
 				string exePath = Application.ExecutablePath;
-				// Keeps the executable's folder including the trailing backslash; the help file is
+				// Keeps the executable's folder including the trailing separator; the help file is
 				// expected beside the executable.
-				string strName = exePath.Remove (exePath.LastIndexOf("\\") + 1, 
-					exePath.Length - exePath.LastIndexOf("\\") - 1);
+				string strName = Path.GetDirectoryName(exePath) + Path.DirectorySeparatorChar;
 
 				Help.ShowHelp(this, strName + @"XQBHelp.chm");
 			}
@@ -1938,7 +1937,7 @@ namespace XMLQuikBuilder
 			foreach (string Retrieved_FileName in Files)
 			{
 				// Keep only the part after the last directory separator
-				string FileName = Retrieved_FileName.Remove (0, Retrieved_FileName.LastIndexOf("\\") + 1);
+				string FileName = System.IO.Path.GetFileName(Retrieved_FileName);
 
 				TreeNode tnFile = new TreeNode(FileName,9,9);
 				tnRoot.Nodes.Add(tnFile);
@@ -2380,6 +2379,15 @@ namespace XMLQuikBuilder
 						dynamicGUI.XQBFileSaveEvent += new XQBFileSaveEventHandler(this.FileSave_Event);
 						dynamicGUI.XQBValidationErrorEvent += new XQBValidationErrorEventHandler(this.ValidationError_Event);						
 						dynamicGUI.NoOfElementColumns = 2;
+						dynamicGUI.AttributeColor = mPreferences.AttributeColor;
+						dynamicGUI.ComplexTypeColor = mPreferences.ComplexTypeColor;
+						dynamicGUI.ReferenceColor = mPreferences.ReferenceColor;
+						dynamicGUI.OtherColor = mPreferences.OtherColor;
+						dynamicGUI.Culture = mPreferences.Culture;
+						dynamicGUI.MaxTabPageHeight = Math.Max(this.Bottom - 250, 225);
+						dynamicGUI.BooleanTypeCombo = (mPreferences.BooleanTypeControl == "COMBO");
+						dynamicGUI.BooleanTRUEFALSE = (mPreferences.Boolean == "TRUE/FALSE");
+						dynamicGUI.DefaultBooleanValue = (mPreferences.DefaultBooleanValue == "Yes");
 
 						// An empty config name selects the overloads that take no GUI config file.
 						if (guiConfigName.Length > 0)
