@@ -1,6 +1,9 @@
 // Stand-in for the HTML Tidy COM wrapper (TidyCOM.TidyObjectClass), which can't be had here.
-// It hands the work on to Debian's tidy program with the options the caller set.
+// It hands the work on to Debian's tidy program with the options the caller set, in UTF-8 both
+// ways, and throws with tidy's errors when tidy cannot mend the input (exit status 2).
+using System;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 
 namespace TidyCOM
@@ -40,13 +43,18 @@ namespace TidyCOM
 			info.UseShellExecute = false;
 			info.RedirectStandardInput = true;
 			info.RedirectStandardOutput = true;
+			info.RedirectStandardError = true;
 			info.StandardOutputEncoding = Encoding.UTF8;
+			info.StandardErrorEncoding = Encoding.UTF8;
 			using (Process tidy = Process.Start(info))
 			{
-				tidy.StandardInput.Write(input);
-				tidy.StandardInput.Close();
+				using (StreamWriter writer = new StreamWriter(tidy.StandardInput.BaseStream, new UTF8Encoding(false)))
+					writer.Write(input);
+				System.Threading.Tasks.Task<string> errors = tidy.StandardError.ReadToEndAsync();
 				string output = tidy.StandardOutput.ReadToEnd();
 				tidy.WaitForExit();
+				if (tidy.ExitCode == 2)
+					throw new InvalidOperationException(errors.Result.Trim());
 				return output;
 			}
 		}

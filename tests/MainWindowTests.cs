@@ -128,12 +128,11 @@ namespace XMLQuikBuilder.Tests
 				Directory.CreateDirectory(folder);
 				string broken = Path.Combine(folder, "broken.xsd");
 				File.WriteAllText(broken, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"A\" type=\"xs:nosuch\"/></xs:schema>");
-				XMLGUIComponent component = new XMLGUIComponent("STUDIO_EDITION_KEY");
-				Gui.Answer(picker => Gui.Press(picker, "Cancel"));
-				component.CreateXML(broken, folder, "");
-				typeof(SchemeApp).GetField("mDynamicGUI", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, component);
+				// the editor's component, made behind the refused edition check, is the one the lists read
+				Gui.Answer(edition => Gui.Press(edition, "OK"));
+				Call(app, "LaunchXMLQuikBuilder", true, folder + Path.DirectorySeparatorChar, "broken.xsd", folder, "", "");
+				XMLGUIComponent component = Field<XMLGUIComponent>(app, "mDynamicGUI");
 
-				Call(app, "PopulateCompilationErrorList");
 				ListBox compilation = Field<ListBox>(app, "lstCompilationError");
 				Assert.Contains(compilation.Items.Cast<string>(), line => line.Contains("nosuch"));
 				Assert.Contains(" -------------1 Errors found -------------", compilation.Items.Cast<string>());
@@ -158,6 +157,16 @@ namespace XMLQuikBuilder.Tests
 				Field<MenuItem>(app, "mnuAbout").PerformClick();
 				Assert.IsType<About>(shown);
 				Assert.False(shown.Visible);
+
+				// Help Topics opens the help file beside the executable in the help viewer
+				string log = Path.Combine(Path.GetTempPath(), "xqb-" + Guid.NewGuid().ToString("N") + ".log");
+				Environment.SetEnvironmentVariable("CHMSEE_LOG", log);
+				Field<MenuItem>(app, "mnuHelpTopics").PerformClick();
+				for (int wait = 0; wait < 50 && !File.Exists(log); wait++)
+					System.Threading.Thread.Sleep(100);
+				Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "XQBHelp.chm"), File.ReadAllText(log).Trim());
+				Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(SchemeApp).Assembly.Location), "XQBHelp.chm")));
+				Assert.Equal(0, app.lstException.Items.Count);
 				app.Dispose();
 			});
 		}

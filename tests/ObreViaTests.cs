@@ -84,6 +84,21 @@ namespace XMLQuikBuilder.Tests
 			Assert.Equal("html", doc.DocumentElement.LocalName);
 			Assert.Contains("A &amp; B<br />", xhtml);
 			Assert.DoesNotContain("<p></p>", xhtml);
+
+			// text outside ASCII comes back as it was, whatever the locale (tests/run sets none)
+			File.WriteAllText(file, "<html><head><title>T</title></head><body><p>Caf\u00e9 \u00d8kland \u2014 \u20ac</p></body></html>");
+			Assert.Contains("<p>Caf\u00e9 \u00d8kland \u2014 \u20ac</p>", new ServiceProvider().ConvertHTMLToXML(file));
+
+			// HTML tidy cannot mend gives "" and a warning that names tidy's error
+			File.WriteAllText(file, "<html><head><title>T</title></head><body><p>x<o:p></o:p></p></body></html>");
+			string warning = null;
+			Gui.Run(() =>
+			{
+				Gui.Answer(box => { warning = MainWindowTests.Field<string>(box, "msgbox_text"); return Gui.Press(box, "OK"); });
+				xhtml = new ServiceProvider().ConvertHTMLToXML(file);
+			});
+			Assert.Equal("", xhtml);
+			Assert.Contains("<o:p> is not recognized", warning);
 		}
 
 		[Fact]

@@ -2376,6 +2376,7 @@ namespace XMLQuikBuilder
 					Cursor.Current = Cursors.WaitCursor;
 						XMLQuikBuilderLib.XMLGUIComponent dynamicGUI ;
 						dynamicGUI = new XMLQuikBuilderLib.XMLGUIComponent("YOUR_EDITOR_COMPONENT_LICENSE_KEY");
+						mDynamicGUI = dynamicGUI;
 						dynamicGUI.XQBFileSaveEvent += new XQBFileSaveEventHandler(this.FileSave_Event);
 						dynamicGUI.XQBValidationErrorEvent += new XQBValidationErrorEventHandler(this.ValidationError_Event);						
 						dynamicGUI.NoOfElementColumns = 2;
