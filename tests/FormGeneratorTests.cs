@@ -31,6 +31,8 @@ namespace XMLQuikBuilder.Tests
 			return component;
 		}
 
+		const string Valid = "<Order id=\"B-1\"><Customer>Bob</Customer><Quantity>3</Quantity><Colour>Red</Colour><Shipped>2023-01-02</Shipped><Gift>true</Gift><Item><Name>Pen</Name><Price>5</Price></Item><Delivery><Post>Box 9</Post></Delivery></Order>";
+
 		XMLGUIComponent Open(string xml)
 		{
 			File.WriteAllText(Path.Combine(folder, "saved.xml"), xml);
@@ -85,6 +87,7 @@ namespace XMLQuikBuilder.Tests
 			Gui.Run(() =>
 			{
 				XMLGUIComponent component = Create();
+				Assert.Equal(0, component.RunTimeErrorCount);
 				string saved = null;
 				component.XQBFileSaveEvent += (sender, e) => saved = e.FileName;
 				Form gui = component.GUI();
@@ -139,9 +142,13 @@ namespace XMLQuikBuilder.Tests
 		{
 			Gui.Run(() =>
 			{
-				XMLGUIComponent component = Open("<Order id=\"B-1\"><Customer>Bob</Customer><Quantity>3</Quantity><Colour>Red</Colour><Shipped>2023-01-02</Shipped><Gift>True</Gift><Item><Name>Pen</Name><Price>5</Price></Item><Delivery><Post>Box 9</Post></Delivery></Order>");
+				XMLGUIComponent component = Open(Valid);
 				Form gui = component.GUI();
+				Assert.Equal(0, component.RunTimeErrorCount);
 				Assert.Equal("Bob", Input<TextBox>(gui, "Customer").Text);
+				DateTimePicker shipped = Input<DateTimePicker>(gui, "Shipped");
+				Assert.Equal(new DateTime(2023, 1, 2), shipped.Value);
+				Type(shipped, shipped.Text);
 				Assert.Equal("Red", Input<ComboBox>(gui, "Colour").Text);
 				Assert.Equal("Pen", Input<TextBox>(gui, "Name").Text);
 
@@ -150,6 +157,7 @@ namespace XMLQuikBuilder.Tests
 
 				XmlElement order = Saved(component).DocumentElement;
 				Assert.Equal("Carol", order["Customer"].InnerText);
+				Assert.Equal("2023-01-02", order["Shipped"].InnerText);
 				Assert.Equal("Box 9", order["Delivery"]["Post"].InnerText);
 				component.DestroyGUI();
 			});
@@ -187,15 +195,24 @@ namespace XMLQuikBuilder.Tests
 				Assert.True(bad.SchemaCompilationErrorCount > 0);
 				Assert.Contains("nosuch", bad.SchemaCompilationError[0].mErrorMessage);
 
-				// an invalid data file records runtime errors and raises the validation event
-				File.WriteAllText(Path.Combine(folder, "invalid.xml"), "<Order><Customer>Dan</Customer><Quantity>many</Quantity></Order>");
-				XMLGUIComponent invalid = new XMLGUIComponent("STUDIO_EDITION_KEY");
-				int raised = 0;
-				invalid.XQBValidationErrorEvent += (sender, e) => { Assert.Same(invalid, sender); raised++; };
-				invalid.OpenXML(Schema, folder, "invalid.xml");
-				Assert.True(raised > 0);
-				Assert.True(invalid.RunTimeErrorCount >= raised);
-				invalid.DestroyGUI();
+				// a valid data file opens with no messages; an invalid value is named with its line
+				// and raises the validation event
+				foreach (string xml in new[] { Valid, Valid.Replace("<Quantity>3<", "\n<Quantity>150<") })
+				{
+					File.WriteAllText(Path.Combine(folder, "checked.xml"), xml);
+					XMLGUIComponent opened = new XMLGUIComponent("STUDIO_EDITION_KEY");
+					int raised = 0;
+					opened.XQBValidationErrorEvent += (sender, e) => { Assert.Same(opened, sender); raised++; };
+					opened.OpenXML(Schema, folder, "checked.xml");
+					Assert.Equal(xml == Valid ? 0 : 1, raised);
+					Assert.Equal(raised, opened.RunTimeErrorCount);
+					if (raised > 0)
+					{
+						Assert.Contains("'Quantity'", opened.RunTimeErrorInfo[0].mErrorMessage);
+						Assert.Equal(2, opened.RunTimeErrorInfo[0].LineNumber);
+					}
+					opened.DestroyGUI();
+				}
 			});
 		}
 
@@ -210,14 +227,21 @@ namespace XMLQuikBuilder.Tests
 				Click(gui, "cmdNew");
 				Type(Input<TextBox>(gui, "Name"), "Second");
 				Click(gui, "cmdSave");
-				XmlNodeList items = Saved(component).DocumentElement.SelectNodes("Item");
-				Assert.Equal(2, items.Count);
+				// the new item follows the last item, in the schema's order
+				XmlElement order = Saved(component).DocumentElement;
+				Assert.Equal("Customer Quantity Colour Shipped Gift Item Item Delivery", string.Join(" ", order.ChildNodes.Cast<XmlNode>().Select(node => node.Name)));
+				XmlNodeList items = order.SelectNodes("Item");
 				Assert.Equal("First", items[0]["Name"].InnerText);
 				Assert.Equal("Second", items[1]["Name"].InnerText);
 
+				// after a Delete the form shows a remaining item, and typing lands in it
 				Click(gui, "cmdDelete");
+				Assert.Equal("First", Input<TextBox>(gui, "Name").Text);
+				Type(Input<TextBox>(gui, "Name"), "Kept");
 				Click(gui, "cmdSave");
-				Assert.Equal(1, Saved(component).DocumentElement.SelectNodes("Item").Count);
+				items = Saved(component).DocumentElement.SelectNodes("Item");
+				Assert.Equal(1, items.Count);
+				Assert.Equal("Kept", items[0]["Name"].InnerText);
 				component.DestroyGUI();
 			});
 		}
@@ -238,6 +262,24 @@ namespace XMLQuikBuilder.Tests
 				Assert.Null(delivery["Post"]);
 				Assert.Equal("UPS", delivery["Courier"].InnerText);
 				component.DestroyGUI();
+
+				// a choice in the root's own sequence is on the form, and its option is written in its place
+				string schema = Path.Combine(folder, "Note.xsd");
+				File.WriteAllText(schema, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Note\"><xs:complexType><xs:sequence><xs:element name=\"Title\" type=\"xs:string\"/><xs:choice><xs:element name=\"Email\" type=\"xs:string\"/><xs:element name=\"Phone\" type=\"xs:string\"/></xs:choice><xs:element name=\"Body\" type=\"xs:string\"/></xs:sequence></xs:complexType></xs:element></xs:schema>");
+				XMLGUIComponent note = new XMLGUIComponent("STUDIO_EDITION_KEY");
+				Gui.Answer(picker => Gui.Press(picker, "OK"));
+				Assert.True(note.CreateXML(schema, folder, ""));
+				gui = note.GUI();
+				gui.Show();
+				Assert.Equal(0, note.RunTimeErrorCount);
+				gui.Controls.Find("_Phone", true).OfType<RadioButton>().Single().Checked = true;
+				Type(Input<TextBox>(gui, "Phone"), "555");
+				Type(Input<TextBox>(gui, "Body"), "Hi");
+				Click(gui, "cmdSave");
+				XmlElement saved = Saved(note).DocumentElement;
+				Assert.Equal("Title Phone Body", string.Join(" ", saved.ChildNodes.Cast<XmlNode>().Select(node => node.Name)));
+				Assert.Equal("555", saved["Phone"].InnerText);
+				note.DestroyGUI();
 			});
 		}
 
@@ -253,9 +295,15 @@ namespace XMLQuikBuilder.Tests
 				Assert.Equal("renamed.xml", component.XMLFileName);
 
 				Type(Input<TextBox>(gui, "Customer"), "Eve");
+				Click(gui, "cmdSave");
+				// after a save, a change made only in a combo box still asks
+				ComboBox colour = Input<ComboBox>(gui, "Colour");
+				colour.SelectedItem = "Blue";
+				Type(colour, "Blue");
 				Gui.Answer(ask => Gui.Press(ask, "Yes"));
 				gui.Close();
 				Assert.Equal("Eve", Saved(component).DocumentElement["Customer"].InnerText);
+				Assert.Equal("Blue", Saved(component).DocumentElement["Colour"].InnerText);
 			});
 		}
 	}

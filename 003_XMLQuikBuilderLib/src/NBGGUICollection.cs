@@ -187,6 +187,11 @@ namespace XMLQuikBuilderLib
 				{
 					ProcessControlData(pAnyControl,eControlType,nodeName,ElementNameSpace,ElementNSType);
 				}
+				// A choice placed on the form itself binds its options under the root element.
+				if (pAnyControl is RENVAREXChoiceGroupBox)
+				{
+					((RENVAREXChoiceGroupBox)pAnyControl).SetParent(mRootElement);
+				}
 				if (pAnyControl is RENVAREXLabelBox)
 				{
 					if (eControlType == XmlNodeType.Attribute)

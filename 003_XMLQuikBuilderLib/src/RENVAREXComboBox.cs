@@ -64,6 +64,7 @@ namespace XMLQuikBuilderLib
 				// The control's own text is written back only when focus leaves, so a selection
 				// made without focusing is not stored.
 				mDataNode.InnerText =pCombo.Text;
+				GuiParent.mDataSaved = false;
 			}
 			catch(Exception ex)
 			{

@@ -762,9 +762,9 @@ namespace XMLQuikBuilderLib
 						XmlNode pReturnNode = pParentNode.RemoveChild(pCurNode);
 						if(pReturnNode != null)
 						{
-							// The parent's first child becomes the current element, since the
+							// A remaining item of the group becomes the current element, since the
 							// removed node can no longer serve as the anchor for RefreshNodeList.
-							this.mpGroupBox.mElement = (XmlElement)pParentNode.FirstChild;
+							this.mpGroupBox.mElement = (XmlElement)pParentNode.SelectSingleNode(pCurNode.Name, pMainGUI.mNameSpaceMgr);
 							this.mpGroupBox.RefreshNodeList();
 						}
 						// After removing index 0 the view shows the new first record. Otherwise it

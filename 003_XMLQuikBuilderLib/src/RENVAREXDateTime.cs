@@ -225,8 +225,8 @@ namespace XMLQuikBuilderLib
 					vSb.Append(vDay);
 					mDataNode.InnerText = vSb.ToString();
 				}
-				// Loads the stored year-month-day text, not text in the display pattern.
-				this.Text = mDataNode.InnerText;
+				// The stored text is year-month-day, not the display pattern, so it is read as such.
+				this.Value = DateTime.ParseExact(mDataNode.InnerText, "yyyy-MM-dd", CultureInfo.InvariantCulture);
 			}
 			catch(Exception pExp)
 			{

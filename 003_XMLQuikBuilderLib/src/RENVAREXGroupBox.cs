@@ -542,11 +542,11 @@ namespace XMLQuikBuilderLib
                            }
                        }
                    }
-                   // The new set goes after the parent's last child, so copies accumulate at the
-                   // end of the parent.
+                   // The new set goes after the group's last item, so it keeps its place in the
+                   // schema's sequence.
                    if (pParent.LastChild != null)
                    {
-                       pParent.InsertAfter(retVal, pParent.LastChild);
+                       pParent.InsertAfter(retVal, pParent.SelectSingleNode(mElement.Name + "[last()]", pMainGUI.mNameSpaceMgr));
                    }
                    else if ((pParent.FirstChild == null) && (pParent.FirstChild == null))
                    {

@@ -1079,9 +1079,13 @@ namespace XMLQuikBuilderLib
 
 			     				if (pGroupBox == null)
 			     				{
-									// With no group box this adds to pTabPage, which must then be
-									// non-null.
-									if (loBox != null)
+									// With no group box this adds to pTabPage, or at the root, where
+									// there is no tab page, to the form itself.
+									if (pTabPage == null)
+									{
+										GuiCollection.AddControl(loBox, XmlNodeType.Element, "",ElementNameSpace,ElementNSType);
+									}
+									else if (loBox != null)
 									{
 										pTabPage.AddControl(loBox, "",ElementNameSpace,ElementNSType);
 									}
@@ -1147,7 +1151,7 @@ namespace XMLQuikBuilderLib
 					RENVAREXChoiceGroupBox loChoiceBox = new RENVAREXChoiceGroupBox(GuiCollection, this);
 					loChoiceBox.Text = "Choice";
 					// A top-level choice can go straight onto the form when there is neither a tab
-					// page nor a group box. The choice case inside a sequence has no such branch.
+					// page nor a group box.
 					if ((pGroupBox == null) && (pTabPage == null))
 					{
 						if (loChoiceBox != null)
@@ -2022,7 +2026,7 @@ namespace XMLQuikBuilderLib
 							GuiCollection.AddControl(loLabel, XmlNodeType.Element, controlName,elementNamespace,elementNSType);
 						}
 						else
-							if ((pGroupBox != null) && (pTabPage !=null))
+							if (pGroupBox != null)
 						{
 							pGroupBox.AddControl(loLabel,XmlNodeType.Element,controlName,elementNamespace,elementNSType, true);
 						}
@@ -2041,7 +2045,7 @@ namespace XMLQuikBuilderLib
 								{
 									GuiCollection.AddControl(loDateTime, XmlNodeType.Element, controlName,elementNamespace,elementNSType);
 								}
-								else if ((pGroupBox != null) && (pTabPage !=null))
+								else if (pGroupBox != null)
 								{
 									// Set the Name Property to the Control
 									loObjectName=new StringBuilder();
@@ -2102,7 +2106,7 @@ namespace XMLQuikBuilderLib
 										GuiCollection.AddControl(loComboBox, XmlNodeType.Element, controlName,elementNamespace,elementNSType);
 									}
 									else
-										if ((pGroupBox != null) && (pTabPage !=null))
+										if (pGroupBox != null)
 									{
 										// Set the Name Property to the Control
 										loObjectName=new StringBuilder();
@@ -2188,7 +2192,7 @@ namespace XMLQuikBuilderLib
 											GuiCollection.AddControl(loComplexChoice, XmlNodeType.Element, controlName,elementNamespace,elementNSType);
 										}
 										else
-											if ((pGroupBox != null) && (pTabPage !=null))
+											if (pGroupBox != null)
 										{
 											// Set the Name Property to the Control
 											loObjectName=new StringBuilder();
@@ -2218,7 +2222,7 @@ namespace XMLQuikBuilderLib
 									GuiCollection.AddControl(aObject, XmlNodeType.Element, controlName,elementNamespace,elementNSType);
 								}
 								else
-									if ((pGroupBox != null) && (pTabPage !=null))
+									if (pGroupBox != null)
 								{
 									// Set the Name Property to the Control
 									loObjectName=new StringBuilder();
@@ -4079,9 +4083,7 @@ namespace XMLQuikBuilderLib
 				oSchemaCollection.Add(mSchema.TargetNamespace, loSchemaReader);
 
 				loXMLData = new XmlTextReader(XmlFileName);
-				loXMLData.XmlResolver = null;
 				lpValidated = new XmlValidatingReader(loXMLData);
-				lpValidated.XmlResolver = null;
 				lpValidated.Schemas.Add(oSchemaCollection);
 
 				lpValidated.ValidationType=ValidationType.Schema;
