@@ -272,6 +272,10 @@ namespace XMLQuikBuilder.Tests
 				gui = note.GUI();
 				gui.Show();
 				Assert.Equal(0, note.RunTimeErrorCount);
+				// the box takes its own row inside the form, and the next field follows below it
+				Control choice = gui.Controls.OfType<RENVAREXChoiceGroupBox>().Single();
+				Assert.InRange(Input<TextBox>(gui, "Body").Top, choice.Bottom, gui.Controls.Find("cmdSave", true)[0].Top);
+				Assert.InRange(choice.Right, 0, gui.ClientSize.Width);
 				gui.Controls.Find("_Phone", true).OfType<RadioButton>().Single().Checked = true;
 				Type(Input<TextBox>(gui, "Phone"), "555");
 				Type(Input<TextBox>(gui, "Body"), "Hi");

@@ -3194,7 +3194,10 @@ namespace XMLQuikBuilderLib
 							{
 							    ChoicegroupBox.Width = ChoicegroupBox.Width + 10;
 							}
-							TopInitializer = LeftInitializer + ChoicegroupBox.Height + 15;
+							// The box takes a whole row, as the full-width controls below do.
+							elementCount = mElementColumns;
+							LeftInitializer = topPosition + 15;
+							left = ChoicegroupBox.Right + 10;
 							break;
 						case "RENVAREXDateTime":
 
