@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using System.Xml;
 using ObreVia;
 using Xunit;
@@ -23,17 +26,152 @@ namespace XMLQuikBuilder.Tests
 			string root = Environment.GetEnvironmentVariable("FTP_ROOT");
 			int port = int.Parse(Environment.GetEnvironmentVariable("FTP_PORT"));
 			string remote = Path.Combine(root, "pub" + Guid.NewGuid().ToString("N").Substring(0, 6));
+			string other = remote + "b";
 			Directory.CreateDirectory(remote);
+			Directory.CreateDirectory(other);
 			File.WriteAllText(Path.Combine(remote, "data file.txt"), "line one\r\nline two\r\n");
+			File.WriteAllText(Path.Combine(other, "other.txt"), "other");
 			string local = NewFolder() + "/";
+			string again = NewFolder() + "/";
 
 			MivaNorFTPTransfer ftp = new MivaNorFTPTransfer("127.0.0.1", port, "xqb", "secret");
-			ftp.GetFileFromServer(Path.GetFileName(remote), "data file.txt", local);
+			// a missing file before any listing, then a file gone since the last listing
 			ftp.GetFileFromServer("", "missing.txt", local);
+			ftp.GetFileFromServer(Path.GetFileName(remote), "data file.txt", local);
+			File.Delete(Path.Combine(remote, "data file.txt"));
+			ftp.GetFileFromServer("", "data file.txt", again);
+			// an absolute folder is not joined to the current one
+			ftp.GetFileFromServer("/" + Path.GetFileName(other), "other.txt", again);
 			ftp.CloseFTPConnection();
 
 			Assert.Equal("line one\r\nline two\r\n", File.ReadAllText(local + "data file.txt"));
 			Assert.False(File.Exists(local + "missing.txt"));
+			Assert.False(File.Exists(again + "data file.txt"));
+			Assert.Equal("other", File.ReadAllText(again + "other.txt"));
+		}
+
+		[Fact]
+		public void FtpCommandsSendFilesAndChangeFolders()
+		{
+			string root = Environment.GetEnvironmentVariable("FTP_ROOT");
+			int port = int.Parse(Environment.GetEnvironmentVariable("FTP_PORT"));
+			string name = "up" + Guid.NewGuid().ToString("N").Substring(0, 6);
+			Directory.CreateDirectory(Path.Combine(root, name + "a"));
+			// the target folder holds more than one entry already
+			Directory.CreateDirectory(Path.Combine(root, name));
+			File.WriteAllText(Path.Combine(root, name, "one.txt"), "1");
+			File.WriteAllText(Path.Combine(root, name, "two.txt"), "2");
+			string local = Path.Combine(NewFolder(), "upload.txt");
+			File.WriteAllText(local, "sent\r\n");
+
+			MivaNorFTPTransfer ftp = new MivaNorFTPTransfer("127.0.0.1", port, "xqb", "secret");
+			MainWindowTests.Field<Socket>(ftp, "ctrlConn").ReceiveTimeout = 10000;
+			TextReader input = Console.In;
+			// cancelled picks for queuesend and send, a relative and an absolute cd, then a send
+			Console.SetIn(new StringReader("queuesend\nsend\ncd " + name + "a\ncd /" + name + "\nsend\nexit\n"));
+			try
+			{
+				Gui.Run(() =>
+				{
+					Gui.Answer(dialog => Gui.Press(dialog, "Cancel"), dialog => Gui.Press(dialog, "Cancel"), dialog => ProjectTests.OpenFile(dialog, local));
+					MainWindowTests.Call(ftp, "FtpCmdBuilder");
+				});
+			}
+			finally
+			{
+				Console.SetIn(input);
+			}
+
+			Assert.Equal("sent\r\n", File.ReadAllText(Path.Combine(root, name, "upload.txt")));
+		}
+
+		/// <summary>
+		/// A scripted FTP server on 127.0.0.1 that takes each passive data connection before it
+		/// answers the transfer command, and so answers with 125; gives the bytes uploaded.
+		/// </summary>
+		static Task<string> DataConnectionOpenServer(out int port)
+		{
+			TcpListener control = new TcpListener(IPAddress.Loopback, 0);
+			control.Start();
+			port = ((IPEndPoint)control.LocalEndpoint).Port;
+			return Task.Run(() =>
+			{
+				using (Socket client = control.AcceptSocket())
+				using (StreamReader reader = new StreamReader(new NetworkStream(client)))
+				{
+					TcpListener passive = null;
+					string stored = null;
+					Action<string> reply = text => client.Send(Encoding.ASCII.GetBytes(text + "\r\n"));
+					reply("220 ready");
+					for (string verb; (verb = reader.ReadLine().Split(' ')[0]) != "QUIT";)
+					{
+						if (verb == "PASV")
+						{
+							passive = new TcpListener(IPAddress.Loopback, 0);
+							passive.Start();
+							int data = ((IPEndPoint)passive.LocalEndpoint).Port;
+							reply("227 Entering Passive Mode (127,0,0,1," + data / 256 + "," + data % 256 + ")");
+						}
+						else if (verb == "LIST" || verb == "STOR")
+						{
+							using (Socket data = passive.AcceptSocket())
+							{
+								reply("125 Data connection already open");
+								if (verb == "STOR")
+									stored = new StreamReader(new NetworkStream(data)).ReadToEnd();
+							}
+							reply("226 Transfer complete");
+						}
+						else
+							reply(verb == "PWD" ? "257 \"/\" is the current directory" : verb == "USER" ? "331 Password" : "200 OK");
+					}
+					reply("221 Goodbye");
+					control.Stop();
+					return stored;
+				}
+			});
+		}
+
+		[Fact]
+		public void SendUploadsWhenDataConnectionIsAlreadyOpen()
+		{
+			int port;
+			Task<string> server = DataConnectionOpenServer(out port);
+			string local = Path.Combine(NewFolder(), "upload.txt");
+			File.WriteAllText(local, "sent\r\n");
+
+			MivaNorFTPTransfer ftp = new MivaNorFTPTransfer("127.0.0.1", port, "xqb", "secret");
+			MainWindowTests.Field<Socket>(ftp, "ctrlConn").ReceiveTimeout = 10000;
+			TextReader input = Console.In;
+			Console.SetIn(new StringReader("send\nexit\n"));
+			try
+			{
+				Gui.Run(() =>
+				{
+					Gui.Answer(dialog => ProjectTests.OpenFile(dialog, local));
+					MainWindowTests.Call(ftp, "FtpCmdBuilder");
+				});
+			}
+			finally
+			{
+				Console.SetIn(input);
+			}
+
+			Assert.Equal("sent\r\n", server.Result);
+		}
+
+		[Fact]
+		public void ControlConnectionClosedMidLineEndsInError()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Task.Run(() => { using (Socket peer = listener.AcceptSocket()) peer.Send(Encoding.ASCII.GetBytes("220 Wel")); });
+
+			Task<MivaNorFTPTransfer> client = Task.Run(() => new MivaNorFTPTransfer("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, "xqb", "secret"));
+
+			Assert.True(((IAsyncResult)client).AsyncWaitHandle.WaitOne(10000));
+			Assert.IsType<SocketException>(client.Exception.InnerException);
+			listener.Stop();
 		}
 
 		[Fact]
@@ -51,6 +189,12 @@ namespace XMLQuikBuilder.Tests
 			Assert.True(dir.IsDirectory);
 			Assert.Equal("pub", dir.Filename);
 			Assert.EndsWith(" 3:42 PM", dir.Date);
+			FileInfoNode noon = new FileInfoNode("-rw-r--r--   1 owner    group        1234 Jan 02 12:05 a.txt");
+			Assert.True(noon.Parse());
+			Assert.EndsWith(" 12:05 PM", noon.Date);
+			FileInfoNode one = new FileInfoNode("-rw-r--r--   1 owner    group        1234 Jan 02 13:05 a.txt");
+			Assert.True(one.Parse());
+			Assert.EndsWith(" 1:05 PM", one.Date);
 
 			Assert.False(new FileInfoNode("total 8").Parse());
 		}
@@ -111,6 +255,10 @@ namespace XMLQuikBuilder.Tests
 			File.WriteAllText(Path.Combine(folder, "doc2.xml"), "");
 			File.WriteAllText(Path.Combine(folder, "Other.xml"), "");
 			Assert.Equal("Doc3.xml", provider.GetNextOrderFileName(folder, "xml", "Doc.xml"));
+			// with a gap in the numbers the next name is one no file has
+			File.WriteAllText(Path.Combine(folder, "Doc3.xml"), "");
+			File.Delete(Path.Combine(folder, "Doc1.xml"));
+			Assert.Equal("Doc4.xml", provider.GetNextOrderFileName(folder, "xml", "Doc.xml"));
 			Assert.Equal("Untitled1.xml", provider.GetNextOrderFileName(folder, "xml", ".xml"));
 		}
 

@@ -34,7 +34,7 @@ namespace XMLQuikBuilder.Tests
 		/// <summary>
 		/// Types a file name into the open file dialog and opens it.
 		/// </summary>
-		static bool OpenFile(Form dialog, string path)
+		internal static bool OpenFile(Form dialog, string path)
 		{
 			dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
 			return Gui.Press(dialog, "Open");

@@ -23,9 +23,10 @@ namespace ObreVia
 		{
 			// A null txType throws here before any field is assigned.
 			txType = txType.ToUpper();
-			// When the type is "A" the field is never set, so Type returns null rather than "A".
 			if (txType!="A")
 				this.type="I";
+			else
+				this.type="A";
 		
 			this.lclfp = lclFs;
 			this.rmtfp = remoteFs;

@@ -26,12 +26,8 @@ namespace ObreVia
 	{
 		Element,
 		Attribute,
-		/// <summary>
-		/// SimpleType and ComplexType both have the value 2, so a switch cannot tell them apart
-		/// from each other.
-		/// </summary>
 		SimpleType = 2,
-		ComplexType = 2
+		ComplexType = 3
 	}
 	public enum NAMESPACE_TYPE
 	{

@@ -70,7 +70,7 @@ namespace ObreVia
 				size = Convert.ToInt64(toks[4]);      //long
 				month = toks[5];    //month
 				day = toks[6];     //day
-				int hour = 12;       
+				int hour = 0;       
 				string min="00";
 				string ITSPM="AM";
 
@@ -83,7 +83,7 @@ namespace ObreVia
 				}
 				else
 				{
-					// The file's year is the server's year
+					// The file's year is the server's year, or the one before (below),
 					// because a time was supplied
 					year = System.DateTime.Now.Year; 
 					time = toks[7];  
@@ -107,6 +107,10 @@ namespace ObreVia
 				//
 				//strutc date
 				dt = System.DateTime.Parse(oDate.ToString());
+				// A time is shown only for the last months, so a date after today is last year's
+				if (time.Length > 0 && dt > System.DateTime.Now)
+					dt = dt.AddYears(-1);
+				year = dt.Year;
 				
 
 				//create date string m/d/year starting from original format
@@ -121,11 +125,13 @@ namespace ObreVia
 				date = oDate.ToString(); //date str to add to listview column in m/d/y
 
 				//create string HH:SS AM/PM
-				if (hour > 13) // military time
+				if (hour >= 12) // military time
 				{
 					ITSPM = "PM" ;//set conversion
 					hour-=12;//convert to regular time
 				}
+				if (hour == 0)
+					hour = 12;
 
 				//add to date (append time)
 				//

@@ -372,10 +372,9 @@ namespace ObreVia
                             OpenFileDialog dlg = new OpenFileDialog();
                             dlg.Filter = "All files (*.*)|*.*";
                             dlg.DefaultExt = "*";
-                            dlg.ShowDialog();
+                            if (dlg.ShowDialog() != DialogResult.OK)
+                                break;
 
-                            // A cancelled dialog leaves FileName empty; FileInfo then throws on
-                            // the empty path.
                             FileInfo nfo = new FileInfo(dlg.FileName);
 
 
@@ -446,22 +445,25 @@ namespace ObreVia
                     case "cd":
 
                         StringBuilder nuDir = null;
-                        // The parameter is always joined to cwd, so an absolute path such as
-                        // "/etc" becomes "cwd//etc" and ".." becomes "cwd/..".
-                        if (cwd.EndsWith("/"))
+                        // An absolute path such as "/etc" is sent as it is; any other is joined
+                        // to cwd, so ".." becomes "cwd/..".
+                        if (parameter.StartsWith("/") == false)
                         {
-                            nuDir = new StringBuilder();
-                            nuDir.Append(cwd);
-                            nuDir.Append(parameter);
-                            parameter = nuDir.ToString();
-                        }
-                        else
-                        {
-                            nuDir = new StringBuilder();
-                            nuDir.Append(cwd);
-                            nuDir.Append("/");
-                            nuDir.Append(parameter);
-                            parameter = nuDir.ToString();
+                            if (cwd.EndsWith("/"))
+                            {
+                                nuDir = new StringBuilder();
+                                nuDir.Append(cwd);
+                                nuDir.Append(parameter);
+                                parameter = nuDir.ToString();
+                            }
+                            else
+                            {
+                                nuDir = new StringBuilder();
+                                nuDir.Append(cwd);
+                                nuDir.Append("/");
+                                nuDir.Append(parameter);
+                                parameter = nuDir.ToString();
+                            }
                         }
                         ChangeDir(parameter);
                         // PWD after CWD refreshes cwd from the server's 257 reply rather than
@@ -586,6 +588,7 @@ namespace ObreVia
 
             // save full path to file
             filename = theFile;
+            rDir = new StringBuilder();
 
             // send data type mCommand - ascii for dir
             SendFtpCmd(FtpCmd.TYPE, "A", FtpFunct.ShowDir);
@@ -594,8 +597,7 @@ namespace ObreVia
             ProcessFtpRply(CmdCtrlRecvCmd());
 
             dirListing = new ArrayList();
-            // If the listing failed, rDir still holds the previous listing (or is null), so stale
-            // entries may be parsed.
+            // If the listing failed, rDir is left empty, so no entry is parsed.
             StringReader reader = new StringReader(rDir.ToString());
             while (reader.Peek() != -1)
             {
@@ -744,16 +746,19 @@ namespace ObreVia
         }
 
         /// <summary>
-        /// The directory is always taken relative to cwd, and CWD plus PWD run before the download
+        /// A directory not starting with "/" is taken relative to cwd, and CWD plus PWD run before the download
         /// so that the listing in GetFile looks in the new directory.
         /// </summary>
         public void GetFileFromServer(string directory, string filename, string SaveToFolder)
         {
-            // Send CWD cmd, filename
-            if (cwd.EndsWith("/"))
-                directory = cwd + directory;
-            else
-                directory = cwd + "/" + directory;
+            // Send CWD cmd, filename; an absolute directory is sent as it is
+            if (directory.StartsWith("/") == false)
+            {
+                if (cwd.EndsWith("/"))
+                    directory = cwd + directory;
+                else
+                    directory = cwd + "/" + directory;
+            }
 
             ChangeDir(directory);
             CurrentDir();
@@ -801,7 +806,8 @@ namespace ObreVia
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = "All files (*.*)|*.*";
             dlg.DefaultExt = "*";
-            dlg.ShowDialog();
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
 
             FileInfo local = new FileInfo(dlg.FileName);
             if (local.Exists == false)
@@ -826,23 +832,25 @@ namespace ObreVia
                     // overwrite file
                     case 'o':
                         // configure the FileStream
-                        ioStream = new FileStream(filename, FileMode.Open);
+                        ioStream = new FileStream(local.FullName, FileMode.Open);
                         // send data type mCommand - binary for regular files
                         SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.SendFile);
                         // Process confirmation
                         ProcessFtpRply(CmdCtrlRecvCmd());
+                        ioStream.Close();
                         return;
 
                     // resume the transfer
                     case 'r':
                         // configure the FileStream
-                        ioStream = new FileStream(filename, FileMode.Open);
+                        ioStream = new FileStream(local.FullName, FileMode.Open);
                         // Set pointer to end of local file
                         ioStream.Position = nfo.Size;
                         // send data type mCommand - binary for regular files
                         SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.AppendSendFile);
                         // Process confirmation
                         ProcessFtpRply(CmdCtrlRecvCmd());
+                        ioStream.Close();
                         if (canAppend == false)
                             break;
                         else
@@ -855,11 +863,12 @@ namespace ObreVia
             }
 
             // configure the FileStream
-            ioStream = new FileStream(filename, FileMode.Open);
+            ioStream = new FileStream(local.FullName, FileMode.Open);
             // send data type mCommand - binary for regular files
             SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.SendFile);
             // Process confirmation
             ProcessFtpRply(CmdCtrlRecvCmd());
+            ioStream.Close();
             return;
         }
 
@@ -967,9 +976,10 @@ namespace ObreVia
                 while (replyCmd.ToString().IndexOf("\r\n") < 0)
                 {
                     recvBuffer = new byte[recvBufferSize];
-                    // Receive returns 0 when the peer closes, and then this loop never ends
-                    // because no CRLF can arrive.
+                    // Receive returns 0 when the peer closes, and then no CRLF can arrive.
                     n = ctrlConn.Receive(recvBuffer, 0, recvBufferSize, SocketFlags.None);
+                    if (n == 0)
+                        throw new SocketException((int)SocketError.ConnectionReset);
                     reply = Encoding.ASCII.GetString(recvBuffer, 0, n);
                     replyCmd.Append(reply);
                 }
@@ -1282,17 +1292,20 @@ namespace ObreVia
                                 case "0":
                                     break;
                                 case "5":
+                                    // A 125 reply means the data connection is already open,
+                                    // so in active mode it is accepted at once, the data is
+                                    // moved and the closing transfer reply is then read from
+                                    // the control connection.
+                                    if (pasvMode == false)
+                                        AcceptDataConn();
                                     switch (lastCmdSent.cmd)
                                     {
                                         case FtpCmd.LIST:
-                                            // A 125 reply means the data connection is already
-                                            // open, so the listing is read at once and the closing
-                                            // transfer reply is then read from the control
-                                            // connection.
                                             rDir = new StringBuilder(DataCtrlRecvList());
                                             ProcessFtpRply(CmdCtrlRecvCmd());
                                             break;
 
+                                        case FtpCmd.STOR:
                                         case FtpCmd.APPE:
                                             DataCtrlSendBin();
                                             ProcessFtpRply(CmdCtrlRecvCmd());
@@ -1620,9 +1633,7 @@ namespace ObreVia
                                     {
                                         case FtpFunct.ShowDir:
                                             CreatePasvConn(CreatePasvParam(frontcode));
-                                            // LIST here is sent with no argument, unlike the
-                                            // active-mode path, which lists filename.
-                                            SendFtpCmd(FtpCmd.LIST, "", lastCmdSent.function);
+                                            SendFtpCmd(FtpCmd.LIST, filename, lastCmdSent.function);
                                             ProcessFtpRply(CmdCtrlRecvCmd());
                                             break;
 

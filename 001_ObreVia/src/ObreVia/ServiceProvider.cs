@@ -177,8 +177,8 @@ namespace ObreVia
 
 		/// <summary>
 		/// Counts the files in Path with the extension whose names start with SearchName, ignoring
-		/// case, and returns the base name followed by count+1. With "Doc.xml" and Doc1.xml and
-		/// Doc2.xml present, this gives "Doc3.xml".
+		/// case, and returns the base name followed by count+1, or by the next number no file has
+		/// yet. With "Doc.xml" and Doc1.xml and Doc2.xml present, this gives "Doc3.xml".
 		/// </summary>
 		public string GetNextOrderFileName(string Path, string SearchExtension, string SearchName)
 		{
@@ -223,6 +223,8 @@ namespace ObreVia
 					}
 
 				}
+				while (File.Exists(System.IO.Path.Combine(Path, baseName + nMaxCount + "." + SearchExtension)))
+					nMaxCount++;
 
 				sbName = new StringBuilder();
 				sbName.Append(baseName);
