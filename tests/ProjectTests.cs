@@ -74,6 +74,26 @@ namespace XMLQuikBuilder.Tests
 				string project = Path.Combine(folder, "shop");
 				string data = Path.Combine(project, "data");
 				Directory.CreateDirectory(data);
+				// a folder that can't be made is reported and no project is made
+				string file = Path.Combine(folder, "file.txt");
+				File.WriteAllText(file, "");
+				Exception failure = null;
+				string warning = null;
+				Gui.Answer(
+					dialog =>
+					{
+						Field<TextBox>(dialog, "txtProjectName").Text = "Shop";
+						Field<TextBox>(dialog, "txtProjectFolder").Text = Path.Combine(file, "sub");
+						Field<TextBox>(dialog, "txtDataFileLocations").Text = data;
+						Field<TextBox>(dialog, "txtSchemaFile").Text = Path.GetFullPath("data/order.xsd");
+						try { return Gui.Press(dialog, "Create"); } catch (Exception e) { failure = e; dialog.DialogResult = DialogResult.Cancel; return true; }
+					},
+					box => { warning = Field<string>(box, "msgbox_text"); return OK(box); });
+				Field<MenuItem>(app, "mnuFileNew").PerformClick();
+				Assert.Null(failure);
+				Assert.NotNull(warning);
+				Assert.Equal("", app.SchemaProjectInfo.GetProjectName());
+
 				Gui.Answer(
 					dialog => { Field<TextBox>(dialog, "txtProjectName").Text = "Shop"; Field<Button>(dialog, "cmdFolder").PerformClick(); return true; },
 					picker => PickFolder(picker, project),
@@ -132,6 +152,14 @@ namespace XMLQuikBuilder.Tests
 				Assert.Equal("DradaTor XML Quik Builder v1.6", app.Text);
 				Assert.Equal("No Project Opened", app.ApptreeView.Nodes[0].Text);
 				Assert.Equal("No Errors Detected", app.lstException.Items[0].Text);
+
+				// a project whose data folder is gone opens with an empty tree
+				string gone = Project("Gone");
+				Directory.Delete(Path.Combine(folder, "Gone-data"), true);
+				Gui.Answer(OK);
+				Call(app, "OpenProject", gone);
+				Assert.Empty(Tree(app));
+				Assert.True(Field<MenuItem>(app, "mnuRefresh").Enabled);
 				app.Dispose();
 			});
 		}
@@ -218,7 +246,9 @@ namespace XMLQuikBuilder.Tests
 		{
 			Gui.Run(() =>
 			{
-				Registry("SliderDock", "LEFT");
+				// a setting is saved before any read has made the key
+				Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.1", false);
+				new RENVAREXRegistry().setRegistryKeyValue("SliderDock", "LEFT");
 				SchemeApp app = NewMainWindow();
 				Gui.Answer(dialog =>
 				{
@@ -239,6 +269,11 @@ namespace XMLQuikBuilder.Tests
 				Assert.Equal("RADIO", app.mPreferences.BooleanTypeControl);
 				Assert.Equal("YES/NO", app.mPreferences.Boolean);
 				Assert.Equal(DockStyle.Right, NewMainWindow().pnlslider.Dock);
+
+				// the close box restarts the sliding too
+				Gui.Answer(dialog => { dialog.Close(); return true; });
+				Field<MenuItem>(app, "mnuPreferences").PerformClick();
+				Assert.True(app.AppTimer.Enabled);
 				Registry("SliderDock", "LEFT");
 				Registry("MaxHorizontalSliderWidth", "220");
 				app.Dispose();

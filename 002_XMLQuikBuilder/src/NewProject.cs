@@ -423,18 +423,25 @@ public class NewProject : System.Windows.Forms.Form
 			ProjectDir += (@"\");
 		}
 
-		// CreateDirectory leaves an existing folder as it is, so choosing a sample's existing
-		// folder is accepted.
-		System.IO.Directory.CreateDirectory(ProjectDir);
-
 		string DataDir = this.txtDataFileLocations.Text;
+		try {
+			// CreateDirectory leaves an existing folder as it is, so choosing a sample's existing
+			// folder is accepted.
+			System.IO.Directory.CreateDirectory(ProjectDir);
 
-		if (!(DataDir.EndsWith((@"\"))))
-		{
-			DataDir += (@"\");
+			if (!(DataDir.EndsWith((@"\"))))
+			{
+				DataDir += (@"\");
+			}
+
+			System.IO.Directory.CreateDirectory(DataDir);
 		}
-
-		System.IO.Directory.CreateDirectory(DataDir);
+		catch (Exception ex) {
+			// A folder that can't be made is reported and the dialog stays open
+			MessageBox.Show(ex.Message, "XML Quik Builder", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			this.DialogResult = DialogResult.None;
+			return;
+		}
 
 		MainApp.SchemaProjectInfo.SetProjectName(this.txtProjectName.Text);
 		MainApp.SchemaProjectInfo.SetProjectDirectory(ProjectDir);
@@ -453,6 +460,7 @@ public class NewProject : System.Windows.Forms.Form
 			this.txtProjectFolder.Text = (DirSel.txtPath).Text;
 			this.txtDataFileLocations.Text = (DirSel.txtPath).Text;
 		}
+		DirSel.Dispose();
 	}
 
 	private void cmdSchemaFile_Click(object sender, System.EventArgs e) {
@@ -482,6 +490,7 @@ public class NewProject : System.Windows.Forms.Form
 		{
 			this.txtDataFileLocations.Text = (DirSel.txtPath).Text;
 		}
+		DirSel.Dispose();
 	}
 
 	void UserListView_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -626,6 +635,7 @@ public class NewProject : System.Windows.Forms.Form
 			}
 			else {
 				OpacityDegree = 1;
+				this.Opacity = 1;
 				DisplayFullBright = true;
 			}
 		}

@@ -488,6 +488,7 @@ namespace XMLQuikBuilder
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Preferences";
 			this.Load += new System.EventHandler(this.SchemaProperties_Load);
+			this.Closed += new System.EventHandler(this.Preference_Closed);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox2.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.numTree)).EndInit();
@@ -598,17 +599,23 @@ namespace XMLQuikBuilder
 		}
 
 		/// <summary>
-		/// Method to restart the main timer and close the dialog box
+		/// Method to close the dialog box; Preference_Closed restarts the main timer
 		/// </summary>
 		/// <param name="sender">sender raising the event</param>
 		/// <param name="e">Event of the sender</param>
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
-			// Load stopped the main timer, and this is the only place in this form that restarts
-			// it.
-			MainApp.AppTimer.Enabled = true; // Restart the timer
-		
 			this.Close();
+		}
+
+		/// <summary>
+		/// Method to restart the main timer, which Load stopped, however the dialog is closed
+		/// </summary>
+		/// <param name="sender">sender raising the event</param>
+		/// <param name="e">Event of the sender</param>
+		private void Preference_Closed(object sender, System.EventArgs e)
+		{
+			MainApp.AppTimer.Enabled = true; // Restart the timer
 		}
 
 		/// <summary>
@@ -862,9 +869,9 @@ namespace XMLQuikBuilder
 				OpacityDegree = OpacityDegree + .1;                    
 						
 				// Ten additions of 0.1 give 0.9999999999999999, which is still below 1.0. So the
-				// tenth tick sets that opacity, and only the eleventh sets the flag. With the
-				// timer's default 100 ms interval, the fade lasts about one second. After that,
-				// later ticks do nothing.
+				// tenth tick sets that opacity, and only the eleventh sets it full and sets the
+				// flag. With the timer's default 100 ms interval, the fade lasts about one second.
+				// After that, later ticks do nothing.
 				if (OpacityDegree < 1.0) 
 				{
 					this.Opacity = OpacityDegree;
@@ -874,6 +881,7 @@ namespace XMLQuikBuilder
 				{
 					// Setting Opacity to 100%
 					OpacityDegree = 1.0;
+					this.Opacity = OpacityDegree;
 					DisplayFullBright = true;
 				}
 

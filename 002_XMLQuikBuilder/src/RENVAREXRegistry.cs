@@ -10,12 +10,11 @@ namespace XMLQuikBuilder
 		}
 
 		/// <summary>
-		/// Writes under HKEY_LOCAL_MACHINE. The key is created only by getRegistryKeyValue, not
-		/// here.
+		/// Writes under HKEY_LOCAL_MACHINE, creating the key when it is missing.
 		/// </summary>
 		public void setRegistryKeyValue(string KeyName, string KeyValue)
 		{
-			RegistryKey ThisRegKey = Registry.LocalMachine.OpenSubKey ( "SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1",true);
+			RegistryKey ThisRegKey = Registry.LocalMachine.CreateSubKey ( "SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1");
 
 			ThisRegKey.SetValue(KeyName, KeyValue);
 			
@@ -29,11 +28,21 @@ namespace XMLQuikBuilder
 		/// </summary>
 		public string getRegistryKeyValue(string KeyName)
 		{
-			RegistryKey ThisRegKey = Registry.LocalMachine.OpenSubKey ( "SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1",true); 
+			RegistryKey ThisRegKey;
+			try
+			{
+				ThisRegKey = Registry.LocalMachine.OpenSubKey ( "SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1",true); 
+			}
+			catch (System.Security.SecurityException)
+			{
+				// A user who may not write reads the value as it stands; a missing one is ""
+				using (RegistryKey ReadOnlyKey = Registry.LocalMachine.OpenSubKey ( "SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1"))
+					return ReadOnlyKey == null ? "" : ReadOnlyKey.GetValue(KeyName, "").ToString();
+			}
 			
 			if(ThisRegKey == null)
 			{
-				Registry.LocalMachine.CreateSubKey("SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1");
+				Registry.LocalMachine.CreateSubKey("SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1").Close();
 				ThisRegKey = Registry.LocalMachine.OpenSubKey ( "SOFTWARE\\DradaTor\\XMLQuikBuilder\\1.1",true);
 			}
 

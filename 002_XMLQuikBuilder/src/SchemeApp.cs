@@ -256,7 +256,7 @@ namespace XMLQuikBuilder
 			}
 			catch (Exception Ex)
 			{
-				lstException.Clear();
+				lstException.Items.Clear();
 				lstException.Items.Add(Ex.Message);
 				SlideRuntimeErrorList(true);
 			}
@@ -638,8 +638,9 @@ namespace XMLQuikBuilder
 		private void mnuViewErrorUnLock_Click(object sender, System.EventArgs e)
 		{
 			AppTimer.Enabled = true;
-			SlideRuntimeErrorList(false);
+			// Clears the hold first; a held panel would ignore the request.
 			cmdHoldException.ImageIndex = 5;
+			SlideRuntimeErrorList(false);
 			AdjustErrorAndCompilationSlider();
 		}
 
@@ -710,8 +711,9 @@ namespace XMLQuikBuilder
 		private void mnuViewCompilationUnLock_Click(object sender, System.EventArgs e)
 		{
 			AppTimer.Enabled = true;
-			SlideCompilationErrorList(false);
+			// Clears the hold first; a held panel would ignore the request.
 			cmdHoldCompilationError.ImageIndex = 5;
+			SlideCompilationErrorList(false);
 			AdjustErrorAndCompilationSlider();
 		}
 
@@ -725,9 +727,9 @@ namespace XMLQuikBuilder
 			{
 				return;
 			}
-			// The root node's text is the data folder path, so matching TopNode skips the root and
+			// The root node's text is the data folder path, so matching the root skips it and
 			// opens only file nodes.
-			if (this.ApptreeView.SelectedNode.Text == this.ApptreeView.TopNode.Text )
+			if (this.ApptreeView.SelectedNode.Text == this.ApptreeView.Nodes[0].Text )
 			{
 				return;
 			}
@@ -1031,7 +1033,10 @@ namespace XMLQuikBuilder
 			grf.Clear(cmdTreeSlider.BackColor);
 			grf.DrawImage(cmdTreeSlider.Image,5,3);
 			Font fnt =  new Font("Microsoft Sans Serif,", 8.25f);
-			grf.DrawString("Files",fnt,System.Drawing.SystemBrushes.ControlDarkDark,5,25,new StringFormat(StringFormatFlags.NoClip));
+			StringFormat fmt = new StringFormat(StringFormatFlags.NoClip);
+			grf.DrawString("Files",fnt,System.Drawing.SystemBrushes.ControlDarkDark,5,25,fmt);
+			fmt.Dispose();
+			fnt.Dispose();
 			System.Windows.Forms.ControlPaint.DrawBorder3D(grf,cmdTreeSlider.Left,cmdTreeSlider.Top,cmdTreeSlider.Width,cmdTreeSlider.Height,Border3DStyle.Flat);
 		}
 
@@ -1041,7 +1046,10 @@ namespace XMLQuikBuilder
 			grf.Clear(cmdProperties.BackColor);
 			grf.DrawImage(cmdProperties.Image,5,3);
 			Font fnt =  new Font("Microsoft Sans Serif,", 8.25f);
-			grf.DrawString("Properties",fnt,System.Drawing.SystemBrushes.ControlDarkDark,5,25,new StringFormat(StringFormatFlags.NoClip));
+			StringFormat fmt = new StringFormat(StringFormatFlags.NoClip);
+			grf.DrawString("Properties",fnt,System.Drawing.SystemBrushes.ControlDarkDark,5,25,fmt);
+			fmt.Dispose();
+			fnt.Dispose();
 			System.Windows.Forms.ControlPaint.DrawBorder3D(grf,cmdProperties.Left,cmdProperties.Top,cmdProperties.Width,cmdProperties.Height,Border3DStyle.Flat);		
 		}
 
@@ -1052,6 +1060,7 @@ namespace XMLQuikBuilder
 			grf.DrawImage(cmdException.Image,5,3);
 			Font fnt =  new Font("Microsoft Sans Serif,", 8.25f);
 			grf.DrawString("Errors",fnt,System.Drawing.SystemBrushes.ControlDarkDark,75,5);
+			fnt.Dispose();
 			System.Windows.Forms.ControlPaint.DrawBorder3D(grf,cmdException.Left,cmdException.Top,cmdException.Width,cmdException.Height,Border3DStyle.Flat);		
 		}
 
@@ -1062,12 +1071,16 @@ namespace XMLQuikBuilder
 			grf.DrawImage(cmdCompilationError.Image,5,3);
 			Font fnt =  new Font("Microsoft Sans Serif,", 8.25f);
 			grf.DrawString("Compilation",fnt,System.Drawing.SystemBrushes.ControlDarkDark,75,5);
+			fnt.Dispose();
 			System.Windows.Forms.ControlPaint.DrawBorder3D(grf,cmdCompilationError.Left,cmdCompilationError.Top,cmdCompilationError.Width,cmdCompilationError.Height,Border3DStyle.Flat);		
 		}
 
 		private void lstCompilationError_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.ListBox lst = (System.Windows.Forms.ListBox) sender;
+			// Clearing the list leaves nothing selected
+			if (lst.SelectedItem == null)
+				return;
 
 			// The label shows the selected entry appended to a fixed prefix.
 			this.lblCompilationError.Text = "Compilation Errors - " + lst.SelectedItem.ToString();
@@ -1116,7 +1129,7 @@ namespace XMLQuikBuilder
 			{
 				return;
 			}
-			if (tView.SelectedNode.Text == tView.TopNode.Text )
+			if (tView.SelectedNode.Text == tView.Nodes[0].Text )
 			{
 				return;
 			}
@@ -1283,7 +1296,7 @@ namespace XMLQuikBuilder
 			// Auto-hide: once the panel is fully raised and the cursor is more than 50 px above
 			// its top, the strip retracts. A held panel stays up.
 			int CursorPos = grpCompilationError.Top - 50;
-			if (System.Windows.Forms.Cursor.Position.Y < CursorPos)
+			if (this.PointToClient(System.Windows.Forms.Cursor.Position).Y < CursorPos)
 			{
 				if (this.mCompilationButtonMove == true)
 				{
@@ -1326,7 +1339,7 @@ namespace XMLQuikBuilder
 			// Retracts the raised panel once the cursor is more than 50 px above it, unless it is
 			// held.
 			int CursorPos = grpException.Top - 50;
-			if (System.Windows.Forms.Cursor.Position.Y < CursorPos)
+			if (this.PointToClient(System.Windows.Forms.Cursor.Position).Y < CursorPos)
 			{
 				if (this.mExceptionButtonMove == true)
 				{
@@ -1376,7 +1389,7 @@ namespace XMLQuikBuilder
 				// Example: pnlslider.Left 0, panel width 250; the open panel retracts once the
 				// cursor passes x = 300.
 				CursorPos = pnlslider.Left + grpTree.Width + 50;
-				if (System.Windows.Forms.Cursor.Position.X > CursorPos && grpTree.Left >= pnlslider.Left + pnlslider.Width)
+				if (this.PointToClient(System.Windows.Forms.Cursor.Position).X > CursorPos && grpTree.Left >= pnlslider.Left + pnlslider.Width)
 				{
 					if (cmdHoldSlide.ImageIndex != 6)
 					{
@@ -1414,7 +1427,7 @@ namespace XMLQuikBuilder
 				// Retracts when the cursor is more than 50 px left of the fully open panel and the
 				// panel is not held.
 				CursorPos = grpTree.Left - 50;
-				if (System.Windows.Forms.Cursor.Position.X <CursorPos && grpTree.Left <= pnlslider.Left - mPreferences.MaxHorizontalSliderWidth && cmdHoldSlide.ImageIndex != 6)
+				if (this.PointToClient(System.Windows.Forms.Cursor.Position).X <CursorPos && grpTree.Left <= pnlslider.Left - mPreferences.MaxHorizontalSliderWidth && cmdHoldSlide.ImageIndex != 6)
 				{
 					SlideTree(false);
 				}
@@ -1453,7 +1466,7 @@ namespace XMLQuikBuilder
 				}
 
 				CursorPos = pnlslider.Left + grpProperties.Width + 50;
-				if (System.Windows.Forms.Cursor.Position.X > CursorPos && grpProperties.Left >= pnlslider.Left + pnlslider.Width)
+				if (this.PointToClient(System.Windows.Forms.Cursor.Position).X > CursorPos && grpProperties.Left >= pnlslider.Left + pnlslider.Width)
 				{
 					if (cmdHoldProperties.ImageIndex != 6)
 					{
@@ -1487,7 +1500,7 @@ namespace XMLQuikBuilder
 				}
 
 				CursorPos = grpProperties.Left - 50;
-				if (System.Windows.Forms.Cursor.Position.X <CursorPos && grpProperties.Left <= pnlslider.Left - mPreferences.MaxHorizontalSliderWidth && cmdHoldProperties.ImageIndex != 6)
+				if (this.PointToClient(System.Windows.Forms.Cursor.Position).X <CursorPos && grpProperties.Left <= pnlslider.Left - mPreferences.MaxHorizontalSliderWidth && cmdHoldProperties.ImageIndex != 6)
 				{
 					SlideProperties(false);
 				}
@@ -1933,7 +1946,18 @@ namespace XMLQuikBuilder
 			this.ApptreeView.Nodes.Add(tnRoot);
 			// Only the top level of the folder is listed. A three-letter extension pattern in
 			// Directory.GetFiles also matches longer extensions that begin with it.
-			string[] Files = System.IO.Directory.GetFiles(Path,"*.xml");
+			string[] Files = new string[0];
+			try
+			{
+				Files = System.IO.Directory.GetFiles(Path,"*.xml");
+			}
+			catch (Exception Ex)
+			{
+				// A missing or unreadable data folder leaves the root alone and is reported
+				lstException.Items.Clear();
+				lstException.Items.Add(Ex.Message);
+				SlideRuntimeErrorList(true);
+			}
 			foreach (string Retrieved_FileName in Files)
 			{
 				// Keep only the part after the last directory separator

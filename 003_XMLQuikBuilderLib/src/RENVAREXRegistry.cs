@@ -17,14 +17,14 @@ namespace XMLQuikBuilderLib
 
 		}
 		/// <summary>
-		/// Writes a string value under the component's key in HKEY_LOCAL_MACHINE. Any failure, such
-		/// as a missing key or no write access, is ignored.
+		/// Writes a string value under the component's key in HKEY_LOCAL_MACHINE, creating the key
+		/// when it is missing. Any failure, such as no write access, is ignored.
 		/// </summary>
 		internal void setRegistryKeyValue(string KeyName,string KeyValue)
 		{
 			try 
 			{
-				RegistryKey pXMLQuikBuilderRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0",true);
+				RegistryKey pXMLQuikBuilderRegistryKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0");
 				pXMLQuikBuilderRegistryKey.SetValue(KeyName,KeyValue);
 				pXMLQuikBuilderRegistryKey.Close();
 			}
@@ -37,10 +37,20 @@ namespace XMLQuikBuilderLib
 		/// </summary>
 		internal string getRegistryKeyValue(string KeyName)
 		{
-			RegistryKey pXMLQuikBuilderRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0",true);
+			RegistryKey pXMLQuikBuilderRegistryKey;
+			try
+			{
+				pXMLQuikBuilderRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0",true);
+			}
+			catch (System.Security.SecurityException)
+			{
+				// A user who may not write reads the value as it stands; a missing one is ""
+				using (RegistryKey pReadOnlyKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0"))
+					return pReadOnlyKey == null ? "" : pReadOnlyKey.GetValue(KeyName, "").ToString();
+			}
 			if (pXMLQuikBuilderRegistryKey == null)
 			{
-				Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0");
+				Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0").Close();
 				pXMLQuikBuilderRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DradaTor\XMLQuikBuilder\1.0",true);
 			}
 			string output = "";
