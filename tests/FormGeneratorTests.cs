@@ -74,6 +74,28 @@ namespace XMLQuikBuilder.Tests
 			((Button)form.Controls.Find(name, true)[0]).PerformClick();
 		}
 
+		/// <summary>
+		/// A form from this schema text: a new data file when xml is null, else this data file.
+		/// </summary>
+		XMLGUIComponent Build(string xsd, string xml)
+		{
+			string schema = Path.Combine(folder, "Inline.xsd");
+			File.WriteAllText(schema, xsd);
+			XMLGUIComponent component = new XMLGUIComponent("STUDIO_EDITION_KEY");
+			if (xml == null)
+			{
+				Gui.Answer(picker => Gui.Press(picker, "OK"));
+				Assert.True(component.CreateXML(schema, folder, ""));
+			}
+			else
+			{
+				File.WriteAllText(Path.Combine(folder, "inline.xml"), xml);
+				Assert.True(component.OpenXML(schema, folder, "inline.xml"));
+			}
+			component.GUI().Show();
+			return component;
+		}
+
 		XmlDocument Saved(XMLGUIComponent component)
 		{
 			XmlDocument doc = new XmlDocument();
@@ -118,10 +140,14 @@ namespace XMLQuikBuilder.Tests
 				Assert.Equal("12", order["Item"]["Price"].InnerText);
 				component.DestroyGUI();
 
-				// the next new file beside it is numbered on
+				// the next new file beside it is numbered on, past any number a file has
 				XMLGUIComponent second = Create();
 				Assert.Equal("Order2.xml", second.XMLFileName, true);
 				second.GUI().Dispose();
+				File.Move(Path.Combine(folder, component.XMLFileName), Path.Combine(folder, component.XMLFileName.Replace("1", "2")));
+				XMLGUIComponent third = Create();
+				Assert.Equal("Order3.xml", third.XMLFileName, true);
+				third.GUI().Dispose();
 			});
 		}
 
@@ -160,6 +186,13 @@ namespace XMLQuikBuilder.Tests
 				Assert.Equal("2023-01-02", order["Shipped"].InnerText);
 				Assert.Equal("Box 9", order["Delivery"]["Post"].InnerText);
 				component.DestroyGUI();
+
+				// a data file that is not well formed gives no form to save over it
+				File.WriteAllText(Path.Combine(folder, "broken.xml"), "<Order><Customer>Bob</Order>");
+				XMLGUIComponent broken = new XMLGUIComponent("STUDIO_EDITION_KEY");
+				Assert.False(broken.OpenXML(Schema, folder, "broken.xml"));
+				Assert.Null(broken.GUI());
+				Assert.Contains("Customer", broken.RunTimeErrorInfo[0].mErrorMessage);
 			});
 		}
 
@@ -178,6 +211,14 @@ namespace XMLQuikBuilder.Tests
 				Assert.NotNull(message);
 				Assert.Equal("50", ((XmlNode)quantity.GetType().GetField("mDataNode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quantity)).InnerText);
 				Type(quantity, "100");
+				// a whole number past the range of int is checked as well; the refusal above left
+				// the focus in the box, so it moves on first, and the answer types a valid value,
+				// so that no focus change asks again
+				Input<TextBox>(component.GUI(), "Customer").Focus();
+				message = null;
+				Gui.Answer(box => { message = box.Text; quantity.Text = "100"; return Gui.Press(box, "OK"); });
+				Type(quantity, "99999999999");
+				Assert.NotNull(message);
 				TextBox price = Input<TextBox>(component.GUI(), "Price");
 				message = null;
 				Gui.Answer(box => { message = box.Text; return Gui.Press(box, "OK"); });
@@ -242,6 +283,104 @@ namespace XMLQuikBuilder.Tests
 				items = Saved(component).DocumentElement.SelectNodes("Item");
 				Assert.Equal(1, items.Count);
 				Assert.Equal("Kept", items[0]["Name"].InnerText);
+				component.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void RepeatedSetsCarryTheirNestedGroups()
+		{
+			Gui.Run(() =>
+			{
+				// Detail and Size are laid out in tab strips inside the Book box
+				const string Shelf = "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Shelf\"><xs:complexType><xs:sequence><xs:element name=\"Book\" maxOccurs=\"9\"><xs:complexType><xs:sequence><xs:element name=\"Title\" type=\"xs:string\"/><xs:element name=\"Detail\"><xs:complexType><xs:sequence><xs:element name=\"Pages\" type=\"xs:string\"/><xs:element name=\"Size\"><xs:complexType><xs:sequence><xs:element name=\"Width\" type=\"xs:string\"/></xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:schema>";
+				XMLGUIComponent component = Build(Shelf, "<Shelf><Book><Title>A</Title><Detail><Pages>1</Pages><Size><Width>10</Width></Size></Detail></Book><Book><Title>B</Title><Detail><Pages>2</Pages><Size><Width>20</Width></Size></Detail></Book></Shelf>");
+				Form gui = component.GUI();
+				// the next record fills the nested groups, two levels down
+				Click(gui, "cmdNext");
+				Assert.Equal("2", Input<TextBox>(gui, "Pages").Text);
+				Assert.Equal("20", Input<TextBox>(gui, "Width").Text);
+
+				// a new record has its nested groups, and typing lands in them
+				Click(gui, "cmdNew");
+				Assert.Equal("", Input<TextBox>(gui, "Width").Text);
+				Type(Input<TextBox>(gui, "Width"), "30");
+				// a copy keeps them with their values, an inserted record has them empty
+				Gui.Answer(box => Gui.Press(box, "OK"));
+				Click(gui, "cmdCopy");
+				Click(gui, "cmdInsert");
+				Click(gui, "cmdSave");
+				XmlNodeList books = Saved(component).DocumentElement.SelectNodes("Book");
+				Assert.Equal("10 20  30 30", string.Join(" ", books.Cast<XmlNode>().Select(book => book.SelectSingleNode("Detail/Size/Width").InnerText.Trim())));
+				component.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void OpenXMLBindsFieldsOfEverySchemaForm()
+		{
+			Gui.Run(() =>
+			{
+				// a schema written with the XML Schema namespace as its default
+				XMLGUIComponent component = Build("<schema xmlns=\"http://www.w3.org/2001/XMLSchema\"><element name=\"Order\"><complexType><sequence><element name=\"Customer\" type=\"string\"/><element name=\"Item\"><complexType><sequence><element name=\"Name\" type=\"string\"/></sequence></complexType></element></sequence></complexType></element></schema>",
+					"<Order><Customer>Bob</Customer><Item><Name>Pen</Name></Item></Order>");
+				Assert.Equal(0, component.RunTimeErrorCount);
+				Assert.Equal("Pen", Input<TextBox>(component.GUI(), "Name").Text);
+				component.DestroyGUI();
+
+				// XHTML in a group whose name holds "_", and on the form itself, each after a comment
+				const string Xhtml = "<xs:any namespace=\"http://www.w3.org/1999/xhtml\" processContents=\"skip\"/>";
+				const string Paragraph = "<!--note--><p xmlns=\"http://www.w3.org/1999/xhtml\">hi</p>";
+				component = Build("<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Page\"><xs:complexType><xs:sequence><xs:element name=\"Title\" type=\"xs:string\"/><xs:element name=\"Page_Body\"><xs:complexType><xs:sequence>" + Xhtml + "</xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:schema>",
+					"<Page><Title>T</Title><Page_Body>" + Paragraph + "</Page_Body></Page>");
+				Assert.Equal(0, component.RunTimeErrorCount);
+				Assert.Contains("hi", Input<RichTextBox>(component.GUI(), "p").Text);
+				component.DestroyGUI();
+				component = Build("<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Note\"><xs:complexType><xs:sequence>" + Xhtml + "</xs:sequence></xs:complexType></xs:element></xs:schema>",
+					"<Note>" + Paragraph + "</Note>");
+				Assert.Equal(0, component.RunTimeErrorCount);
+				Assert.Contains("hi", Input<RichTextBox>(component.GUI(), "p").Text);
+				component.DestroyGUI();
+
+				// a boolean in lower case, as XML writes it, shows as Yes and is kept
+				File.WriteAllText(Path.Combine(folder, "gift.xml"), Valid);
+				component = new XMLGUIComponent("STUDIO_EDITION_KEY");
+				component.BooleanTypeCombo = false;
+				Assert.True(component.OpenXML(Schema, folder, "gift.xml"));
+				Assert.True(component.GUI().Controls.Find("rbYes", true).OfType<RadioButton>().Single().Checked);
+				Click(component.GUI(), "cmdSave");
+				Assert.Equal("true", Saved(component).DocumentElement["Gift"].InnerText);
+				component.DestroyGUI();
+			});
+		}
+
+		[Fact]
+		public void CreateXMLMakesFieldsOfEverySchemaPart()
+		{
+			Gui.Run(() =>
+			{
+				// documentation with markup and an appinfo, a group reference, a nested sequence,
+				// a choice wider than its group, and an attribute's default
+				XMLGUIComponent component = Build("<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:group name=\"Contact\"><xs:sequence><xs:element name=\"Phone\" type=\"xs:string\"/></xs:sequence></xs:group><xs:element name=\"Card\"><xs:complexType><xs:sequence>"
+					+ "<xs:element name=\"Name\" type=\"xs:string\"><xs:annotation><xs:appinfo>app</xs:appinfo><xs:documentation>Full <b>name</b></xs:documentation></xs:annotation></xs:element>"
+					+ "<xs:group ref=\"Contact\"/><xs:sequence><xs:element name=\"Email\" type=\"xs:string\"/></xs:sequence>"
+					+ "<xs:element name=\"Ship\"><xs:complexType><xs:sequence><xs:element name=\"To\" type=\"xs:string\"/><xs:choice><xs:element name=\"ARatherLongOptionNameForPost\" type=\"xs:string\"/><xs:element name=\"AnotherRatherLongOptionNameForCourier\" type=\"xs:string\"/></xs:choice></xs:sequence></xs:complexType></xs:element>"
+					+ "</xs:sequence><xs:attribute name=\"Size\" default=\"M\"><xs:simpleType><xs:restriction base=\"xs:string\"><xs:enumeration value=\"S\"/><xs:enumeration value=\"M\"/></xs:restriction></xs:simpleType></xs:attribute></xs:complexType></xs:element></xs:schema>", null);
+				Form gui = component.GUI();
+				Assert.Equal(0, component.RunTimeErrorCount);
+				Type(Input<TextBox>(gui, "Name"), "Ann");
+				Type(Input<TextBox>(gui, "Phone"), "555");
+				Type(Input<TextBox>(gui, "Email"), "a@b");
+				Control choice = gui.Controls.Find("Card_Ship", true).OfType<RENVAREXGroupBox>().Single().Controls.OfType<RENVAREXChoiceGroupBox>().Single();
+				Assert.InRange(choice.Right, 0, choice.Parent.ClientSize.Width);
+				ComboBox size = Input<ComboBox>(gui, "Size");
+				Assert.Equal("M", size.Text);
+				Type(size, size.Text);
+				Click(gui, "cmdSave");
+				XmlElement card = Saved(component).DocumentElement;
+				Assert.Equal("Name Phone Email Ship", string.Join(" ", card.ChildNodes.Cast<XmlNode>().Select(node => node.Name)));
+				Assert.Equal("555", card["Phone"].InnerText);
+				Assert.Equal("M", card.GetAttribute("Size"));
 				component.DestroyGUI();
 			});
 		}

@@ -96,15 +96,15 @@ namespace XMLQuikBuilderLib
 			}
 		}
 		/// <summary>
-		/// The page 1 test comes first, so with TotalPages of 1 only Next is enabled.
+		/// The page 1 test comes first, so with TotalPages of 1 it offers Finish instead of Next.
 		/// </summary>
 		private void Timer_Tick(object sender,System.EventArgs e)
 		{
 			if(CurrentPage == 1)
 			{
 				cmdBack.Enabled = false;
-				cmdNext.Enabled = true;
-				cmdFinish.Enabled = false;
+				cmdNext.Enabled = (TotalPages > 1);
+				cmdFinish.Enabled = (TotalPages == 1);
 			}
 			else if(CurrentPage == TotalPages)
 			{
@@ -182,9 +182,9 @@ namespace XMLQuikBuilderLib
 								int nLineNo = txtSchema.GetLineFromCharIndex(nAnyLoc);
 								if(nLineNo != -1)
 								{
-									// Find selects the first match of that line's full text, and
-									// the red colour applies to that selection.
-									txtSchema.Find(arrFile[nLineNo]);
+									// Find selects that line's full text, searched from the line's
+									// own start, and the red colour applies to that selection.
+									txtSchema.Find(arrFile[nLineNo],txtSchema.GetFirstCharIndexFromLine(nLineNo),RichTextBoxFinds.None);
 									txtSchema.SelectionColor = Color.Red;
 								}
 							}

@@ -120,7 +120,9 @@ namespace XMLQuikBuilderLib
 							int nLineNo = txtSchema.GetLineFromCharIndex(nAnyLoc);
 							if(nLineNo != -1)
 							{
-								txtSchema.Find(arrFile[nLineNo]);
+								// Searched from the line's own start, so an earlier identical line
+								// is not the one coloured.
+								txtSchema.Find(arrFile[nLineNo],txtSchema.GetFirstCharIndexFromLine(nLineNo),RichTextBoxFinds.None);
 								txtSchema.SelectionColor = Color.Red;
 							}
 						}

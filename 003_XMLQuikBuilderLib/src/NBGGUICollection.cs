@@ -247,6 +247,9 @@ namespace XMLQuikBuilderLib
 								}
 							}
 						}
+						// A gap in the numbers can make the count name a file that is there
+						while (File.Exists(pMainGUI.mDataFileLocations + originalRootNode + index + ".xml"))
+							index++;
 						StringBuilder myStringBuilder = new StringBuilder();
 						// The original casing is used in the new name, and only the comparison is
 						// uppercased.
@@ -281,8 +284,8 @@ namespace XMLQuikBuilderLib
 			{
 				if (bShrink == true)
 				{
-					originalX = this.Top;
-					originalY = this.Left;
+					originalX = this.Left;
+					originalY = this.Top;
 					this.newX = X;
 					this.newY = Y;
 					Timer.Enabled = true;
@@ -331,7 +334,9 @@ namespace XMLQuikBuilderLib
 								}
 								else
 								{
-									itemNode = mRootElement.SelectSingleNode(nodeName);
+									// By name and namespace, as an unprefixed XPath name matches
+									// only elements in no namespace
+									itemNode = mRootElement[nodeName, ElementNameSpace];
 								}
 							}
 						}
@@ -380,18 +385,16 @@ namespace XMLQuikBuilderLib
 						if (pMainGUI.mXmlParsingHandled == true)
 						{
                             //Special case if the document is loaded from a saved xml
-                            //file. Need to change the path to find the location of the node.
-							string adjustedXPath = pHTMLBox.Name;
-							// The control name holds a path with "_" in place of "/", so
-							// "root_body_div" becomes "root/body/div". Any underscore in an
-							// element name is converted as well.
-							adjustedXPath = adjustedXPath.Replace("_","/");
-                            XmlNode xHTMLNode =
-                                mRootElement.OwnerDocument.SelectSingleNode(adjustedXPath);
+                            //file. The box on the form holds the root element's content; a
+                            //path made from its name would split element names holding "_".
+                            XmlNode xHTMLNode = mRootElement;
 							XmlNodeList xHTMLNodeChildrenNodes = xHTMLNode.ChildNodes;
 							foreach (XmlNode xHTMLNodeChildNode in xHTMLNodeChildrenNodes)
 							{
 								XmlAttributeCollection itemAttrList = xHTMLNodeChildNode.Attributes;
+								// Text and comment children have no attributes
+								if (itemAttrList == null)
+									continue;
 								foreach (XmlAttribute xHTMLNodeChildNodeAttribute in itemAttrList)
 								{
 									// A child is chosen when any of its attribute values equals

@@ -175,8 +175,7 @@ namespace XMLQuikBuilderLib
                             String strNodeName = nodeName;
                             string strNamespacePrefix = "";
                             // An unregistered namespace gives a null prefix, which CreateElement
-                            // accepts as no prefix, but the Length check in the parsing branch
-                            // would then throw and be reported as a runtime error.
+                            // accepts as no prefix, and the parsing branch looks up unprefixed.
                             strNamespacePrefix = pMainGUI.mNameSpaceMgr.LookupPrefix(pMainGUI.mNameSpaceMgr.NameTable.Get(ElementNameSpace));
                             //Only add namespace if we are not parsing input xml
                             if (!pMainGUI.mXmlParsingHandled)
@@ -191,7 +190,7 @@ namespace XMLQuikBuilderLib
                             }
                             else
                             {	//xml file is parsed and loaded
-                                if (strNamespacePrefix.Length > 0)
+                                if (strNamespacePrefix != null && strNamespacePrefix.Length > 0)
                                 {
                                     StringBuilder sbNsNodeName = new StringBuilder();
                                     sbNsNodeName.Append(strNamespacePrefix);
@@ -204,7 +203,9 @@ namespace XMLQuikBuilderLib
                                 }
                                 else
                                 {
-                                    xDataNode = (XmlElement)parentNode.SelectSingleNode(nodeName);
+                                    // By name and namespace, as an unprefixed XPath name matches
+                                    // only elements in no namespace
+                                    xDataNode = parentNode[nodeName, ElementNameSpace];
                                 }
                             }
                         }
@@ -239,13 +240,10 @@ namespace XMLQuikBuilderLib
                             NBGxhtmlTextBox xhtmlControl = (NBGxhtmlTextBox)mControl;
                             if (pMainGUI.mXmlParsingHandled)
                             {
-                                // The control name encodes the XPath of its element, with
-                                // underscores standing for path separators, e.g. "root_item"
-                                // selects "root/item".
-                                String xPath = xhtmlControl.Name;
-                                xPath = xPath.Replace("_", "/");
+                                // The data sits under the parent element itself; a path made from
+                                // the control name would split element names holding "_".
                                 //We are not supporting multiple namespace for each node.
-                                XmlNode xParentDataNode = (XmlNode)parentNode.OwnerDocument.SelectSingleNode(xPath);
+                                XmlNode xParentDataNode = parentNode;
                                 XmlNodeList xDataNodeList = xParentDataNode.ChildNodes;
                                 // Later matches overwrite earlier ones, so the last matching child
                                 // becomes the data node.
@@ -257,6 +255,9 @@ namespace XMLQuikBuilderLib
                                     {
                                         //check if the namespace of the parent node is same as that of the children
                                         XmlAttributeCollection attrColl = xChildNode.Attributes;
+                                        // Text and comment children have no attributes
+                                        if (attrColl == null)
+                                            continue;
                                         foreach (XmlAttribute atrr in attrColl)
                                         {
                                             // A child matches when any of its attribute values

@@ -105,9 +105,9 @@ namespace XMLQuikBuilderLib
 				}
 				else
 				{
-					// The match is case-sensitive, so "true" or "yes" checks No.
-					if((string.Compare(test,"True") == 0)
-						|| (string.Compare(test,"Yes") == 0))
+					// The match ignores case, so "true", "yes" and the schema's "1" check Yes.
+					if((string.Compare(test,"True",true) == 0)
+						|| (string.Compare(test,"Yes",true) == 0) || (test == "1"))
 					{
 						rbYes.Checked = true;
 					}

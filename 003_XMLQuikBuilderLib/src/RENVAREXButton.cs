@@ -137,6 +137,7 @@ namespace XMLQuikBuilderLib
 						if(strExt != "XML")
 						{
 							MessageBox.Show("Invalid extension in the file name","XML Quik Builder",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+							InputBox.Dispose();
 							return;
 						}
 						// Trim runs only after the check, so "data.xml " yields "XML " and is
@@ -145,6 +146,7 @@ namespace XMLQuikBuilderLib
 						GuiParent.AddTitle(pMainGUI.mXmlFileName);
 						InputBox.Close();
 					}
+					InputBox.Dispose();
 				}
 			}
 			catch(Exception ex)

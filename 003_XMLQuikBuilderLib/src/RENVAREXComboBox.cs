@@ -109,10 +109,10 @@ namespace XMLQuikBuilderLib
 				if(pNode.InnerText.Length == 0)
 				{
 					if(mDefaultValue.Length!=0)
-						mDataNode.InnerText = mDefaultValue;
+						mDataNode.InnerText = strValue = mDefaultValue;
 				}
-				// strValue was read before the default was written, so an empty node shows no
-				// selection even when a default has just been stored in it.
+				// An empty node that has just taken the default shows it; otherwise it shows no
+				// selection.
 				if(strValue.Length!=0)
 				{
 					// Both spellings of a boolean map to the style chosen by BooleanTRUEFALSE, so

@@ -690,6 +690,9 @@ namespace XMLQuikBuilderLib
 				// The new set is created under the parent of the current element, so it becomes a
 				// sibling of the existing records.
 				XmlNode pNewGroup = this.CreateNewXmlGroup(((XmlElement)this.mpGroupBox.mElement).ParentNode);
+				// With no new set the current record stays as it is.
+				if(pNewGroup == null)
+					return;
 				// The new node becomes the current element before the list is rebuilt, so
 				// RefreshNodeList works from the new record.
 				this.mpGroupBox.mElement = (XmlElement)pNewGroup;
@@ -996,8 +999,8 @@ namespace XMLQuikBuilderLib
 		{
 			try
 			{
-				// Returns null when the group box creates no set or when an exception is reported.
-				// The caller casts the result and uses its value either way.
+				// Returns null when the group box creates no set or when an exception is reported,
+				// and the caller then keeps its current record.
 				XmlNode pNewNode = this.mpGroupBox.CreateNewSetByCopy(pParent);
 				if(pNewNode != null)
 				{
@@ -1175,13 +1178,12 @@ namespace XMLQuikBuilderLib
 							RENVAREXGroupBox pCGroupBox = (RENVAREXGroupBox)pCtrl;
 							RENVAREXControlBox pCtlBox = pCGroupBox.GetControlBox();
 							pCGroupBox.SetItem(itemNode);
-							// Nested groups are handled as above. Their child elements are then
-							// resolved against this group box through ProcessXmlNodeList, not
+							// Nested groups are handled as above, their child elements resolved
 							// against the inner group.
 							if(pCtlBox != null)pCtlBox.MoveFirstRecord();
 							else 
 							{
-								this.ProcessXmlNodeList(itemNode.ChildNodes);
+								this.ProcessXmlNodeListForInnerGroup(itemNode.ChildNodes,pCGroupBox);
 								this.ProcessXmlNodeListForInnerGroup(itemNode.Attributes,pCGroupBox);
 							}
 						}

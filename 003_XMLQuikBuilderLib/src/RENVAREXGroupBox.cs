@@ -121,13 +121,34 @@ namespace XMLQuikBuilderLib
 
         }
 
+        /// <summary>
+        /// The child controls, with the group boxes that the layout moved into a tab strip in
+        /// the strip's place, so that nested sets are built, reset and found with the rest.
+        /// </summary>
+        private ArrayList GetChildren()
+        {
+            ArrayList children = new ArrayList();
+            foreach (Control cntl in this.Controls)
+            {
+                if (cntl is RENVAREXTabControl)
+                {
+                    foreach (TabPage page in ((RENVAREXTabControl)cntl).TabPages)
+                        children.AddRange(page.Controls);
+                }
+                else
+                    children.Add(cntl);
+            }
+            return children;
+        }
+
         internal void ResetChildren()
         {
             try
             {
-                IEnumerator controlEnum = this.Controls.GetEnumerator();
+                ArrayList children = GetChildren();
+                IEnumerator controlEnum = children.GetEnumerator();
                 controlEnum.Reset();
-                for (int i = 0; i < this.Controls.Count; i++)
+                for (int i = 0; i < children.Count; i++)
                 {
                     controlEnum.MoveNext();
                     string strControlType = controlEnum.Current.GetType().Name.ToString();
@@ -167,7 +188,7 @@ namespace XMLQuikBuilderLib
         {
             try
             {
-                foreach (Control cntl in this.Controls)
+                foreach (Control cntl in GetChildren())
                 {
                     if (cntl is RENVAREXTextBox)
                     {
@@ -284,7 +305,7 @@ namespace XMLQuikBuilderLib
                             {
                                 //--Set the Namespace aware node, if there is a prefix for this namespace
 
-                                if (prefix.Length != 0)
+                                if (prefix != null && prefix.Length != 0)
                                 {
                                     StringBuilder localXpath = new StringBuilder();
                                     localXpath.Append(prefix); 
@@ -296,7 +317,9 @@ namespace XMLQuikBuilderLib
                                 }
                                 else
                                 {
-                                    xmlNode = (XmlElement)this.mElement.SelectSingleNode(nodeName);
+                                    // By name and namespace, as an unprefixed XPath name matches
+                                    // only elements in no namespace
+                                    xmlNode = this.mElement[nodeName, ElementNameSpace];
                                 }
                             }
                         }
@@ -393,17 +416,9 @@ namespace XMLQuikBuilderLib
 
                                 if (pMainGUI.mXmlParsingHandled)
                                 {
-                                    //--Replace "_" with "/" in the control name that carries Xpath
-                                    string nodeName2 = xhtmlTb.Name;
-                                    // The control name carries an XPath with "_" standing for "/".
-                                    // For example, "root_body" becomes "root/body". Element names
-                                    // that really contain "_" would be split as well.
-                                    nodeName2=nodeName2.Replace("_", "/");
-
-                                    // The path is evaluated from the document, not from mElement,
-                                    // so it must be absolute or document-relative.
-                                    XmlNode parentNode = 
-                                        mElement.OwnerDocument.SelectSingleNode(nodeName2);
+                                    // The data sits under this group's own element; a path made
+                                    // from the control name would split element names holding "_".
+                                    XmlNode parentNode = mElement;
                                     XmlNodeList nodeList=parentNode.ChildNodes;
                                     foreach (XmlNode node in nodeList)
                                     {
@@ -416,6 +431,9 @@ namespace XMLQuikBuilderLib
                                         {
                                             //--If parent node has namespace, then just check that any of the xmlns attribute has the same namespace
                                             XmlAttributeCollection attrColl = node.Attributes;
+                                            // Text and comment children have no attributes
+                                            if (attrColl == null)
+                                                continue;
                                             foreach (XmlAttribute attr in attrColl)
                                             {
                                                 // Any attribute whose value equals the namespace
@@ -482,7 +500,7 @@ namespace XMLQuikBuilderLib
                retVal = mElement.CloneNode(false);
                if (retVal != null)
                {
-                   foreach (Control cntl in this.Controls)
+                   foreach (Control cntl in GetChildren())
                    {
                        XmlNode childNode = null;
                        if (cntl is RENVAREXTextBox)
@@ -579,7 +597,7 @@ namespace XMLQuikBuilderLib
            {
                //--Create Node representation of Current Groupbox
                retVal = mElement.CloneNode(false);
-               foreach (Control cntl in this.Controls)
+               foreach (Control cntl in GetChildren())
                {
                    if (cntl is RENVAREXTextBox)
                    {
@@ -600,6 +618,7 @@ namespace XMLQuikBuilderLib
                    {
                        RENVAREXGroupBox tB = (RENVAREXGroupBox)cntl;
                        RENVAREXControlBox cBox = tB.GetControlBox();
+                       childNode = tB.CreateNewSet(retVal);
                    }
                    if (childNode != null)
                    {
@@ -677,7 +696,7 @@ namespace XMLQuikBuilderLib
                 retVal = mElement.CloneNode(false);
                 if (retVal != null)
                 {
-                    foreach (Control cntl in this.Controls)
+                    foreach (Control cntl in GetChildren())
                     {
                         XmlNode childNode = null;
                         if (cntl is RENVAREXTextBox)
@@ -707,6 +726,10 @@ namespace XMLQuikBuilderLib
                                 {
                                     tB.GetControlBox().mItemIndex = tB.mNodeList.Count - 1;
                                 }
+                            }
+                            else
+                            {
+                                childNode = tB.CreateNewSet(retVal);
                             }
                         }
                         if (childNode != null)
@@ -746,7 +769,7 @@ namespace XMLQuikBuilderLib
                 retVal = mElement.CloneNode(false);
                 if (retVal != null)
                 {
-                    foreach (Control cntl in this.Controls)
+                    foreach (Control cntl in GetChildren())
                     {
                         XmlNode childNode = null;
                         if (cntl is RENVAREXTextBox)
@@ -778,6 +801,10 @@ namespace XMLQuikBuilderLib
                                 {
                                     tB.GetControlBox().mItemIndex = tB.mNodeList.Count - 1;
                                 }
+                            }
+                            else
+                            {
+                                childNode = tB.CreateExistingSet(retVal);
                             }
                         }
                         if (childNode != null)
@@ -819,7 +846,7 @@ namespace XMLQuikBuilderLib
                retVal=mElement.CloneNode(false);
                if (retVal != null)
                {
-                   foreach (Control cntl in this.Controls)
+                   foreach (Control cntl in GetChildren())
                    {
                        XmlNode childNode = null;
                        if (cntl is RENVAREXTextBox)
@@ -904,7 +931,7 @@ namespace XMLQuikBuilderLib
             {
                 //--Create Node representation of Current Groupbox
                 retVal = mElement.CloneNode(false);
-                foreach (Control cntl in this.Controls)
+                foreach (Control cntl in GetChildren())
                 {
                     if (cntl is RENVAREXTextBox)
                     {
@@ -925,6 +952,7 @@ namespace XMLQuikBuilderLib
                     {
                         RENVAREXGroupBox tB = (RENVAREXGroupBox)cntl;
                         tB.GetControlBox();
+                        childNode = tB.CreateExistingSet(retVal);
                     }
                     if (childNode != null)
                     {

@@ -55,7 +55,7 @@ namespace XMLQuikBuilderLib
 						}
 						else
 						{
-							if (prefix.Length > 0)
+							if (prefix != null && prefix.Length > 0)
 							{
 								StringBuilder myStringBuilder = new StringBuilder();
 								myStringBuilder.Append(prefix);
@@ -66,7 +66,9 @@ namespace XMLQuikBuilderLib
 							}
 							else
 							{
-								newGroupXmlNode = contentDoc.DocumentElement.SelectSingleNode(nodeName);
+								// By name and namespace, as an unprefixed XPath name matches only
+								// elements in no namespace
+								newGroupXmlNode = contentDoc.DocumentElement[nodeName, ElementNameSpace];
 							}
 							// If the lookup finds nothing, the group box and the page both get
 							// null.
@@ -89,17 +91,17 @@ namespace XMLQuikBuilderLib
 			}
 		}
 		/// <summary>
-		/// Detaches the tracked element from the root before the control is removed. Clearing
-		/// mElement keeps a later removal from detaching it again.
+		/// Detaches the removed group box's element from the root before the control is removed.
+		/// Clearing its mElement keeps a later removal from detaching it again.
 		/// </summary>
 		internal void RemoveControl(Control pAnyControl)
 		{
 			try 
 			{
-				if (pAnyControl is RENVAREXGroupBox && mElement != null)
+				if (pAnyControl is RENVAREXGroupBox && ((RENVAREXGroupBox)pAnyControl).mElement != null)
 				{
-					mGuiParent.mRootElement.RemoveChild(mElement);
-					mElement = null;
+					mGuiParent.mRootElement.RemoveChild(((RENVAREXGroupBox)pAnyControl).mElement);
+					((RENVAREXGroupBox)pAnyControl).mElement = null;
 				}
 				this.Controls.Remove(pAnyControl);
 			}

@@ -203,7 +203,7 @@ namespace XMLQuikBuilderLib
 					// CheckValidNumber shows its own message, so this branch only refocuses.
 					if(CheckValidNumber(pTextBox.Text)==true)
 					{
-						if( (int.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) >= pTextBox.mMaxExclusive)
+						if( (long.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) >= pTextBox.mMaxExclusive)
 						{
 							strMessage = new StringBuilder();
 							strMessage.Append("Maximum value allowed = ");
@@ -226,7 +226,7 @@ namespace XMLQuikBuilderLib
 				{
 					if(CheckValidNumber(pTextBox.Text)==true)
 					{
-						if( (int.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) <= pTextBox.mMinExclusive)
+						if( (long.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) <= pTextBox.mMinExclusive)
 						{
 							strMessage = new StringBuilder();
 							strMessage.Append("Minimum value allowed = ");
@@ -247,7 +247,7 @@ namespace XMLQuikBuilderLib
 				{
 					if(CheckValidNumber(pTextBox.Text)==true)
 					{
-						if( (int.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) > pTextBox.mMaxInclusive)
+						if( (long.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) > pTextBox.mMaxInclusive)
 						{
 							strMessage = new StringBuilder();
 							strMessage.Append("Maximum value allowed = ");
@@ -268,7 +268,7 @@ namespace XMLQuikBuilderLib
 				{
 					if(CheckValidNumber(pTextBox.Text)==true)
 					{
-						if( (int.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) < pTextBox.mMinInclusive)
+						if( (long.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) < pTextBox.mMinInclusive)
 						{
 							strMessage = new StringBuilder();
 							strMessage.Append("Minimum value allowed = ");
@@ -289,7 +289,7 @@ namespace XMLQuikBuilderLib
 					if(CheckValidNumber(pTextBox.Text)==true)
 					{
 						
-						if( (int.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) < 0 )
+						if( (long.Parse(pTextBox.Text, System.Globalization.NumberStyles.Number)) < 0 )
 						{	
 							MessageBox.Show( "Positive Value only allowed.", "XML Quik Builder", MessageBoxButtons.OK, MessageBoxIcon.Warning );
 							return false;

@@ -4,6 +4,7 @@ namespace XMLQuikBuilderLib
 	using System.Collections;
 	using System.Drawing;
 	using System.IO;
+	using System.Linq;
 	using System.Text;
 	using System.Windows.Forms;
 	using System.Xml;
@@ -221,10 +222,13 @@ namespace XMLQuikBuilderLib
 
 				XmlDocument lpDataDoc = new XmlDocument();
 				
-				// Process XML Document
-				LoadXmlFile((XmlFileLocation + XmlFileName), XsdFilename, lpDataDoc);
+				// Process XML Document; a file that can't be read gives no form to save over it
+				if (LoadXmlFile((XmlFileLocation + XmlFileName), XsdFilename, lpDataDoc) == false)
+				{
+					return false;
+				}
 
-				Cursor.Current = System.Windows.Forms.Cursors.Default;
+				Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
 				// Build Schema structure
 				if (BuildXMLSchemaStructure(lpDataDoc) == false)
@@ -234,9 +238,8 @@ namespace XMLQuikBuilderLib
 
 				ArrangeGUIComponents();
 
-				// The cursor is set to wait after layout, the reverse of CreateXML. The host is
-				// responsible for resetting it.
-				Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
+				// As in CreateXML, the wait cursor is restored once the form is laid out.
+				Cursor.Current = System.Windows.Forms.Cursors.Default;
 
 				// The form starts in the saved state because its contents came straight from the
 				// file on disk.
@@ -1021,8 +1024,7 @@ namespace XMLQuikBuilderLib
 					foreach(object seqObject in oSequence.Items)
 					{
 						// Items are dispatched by full CLR type name, so subclasses of these
-						// schema types fall through without creating anything. Nested sequences
-						// are not among the handled names.
+						// schema types fall through without creating anything.
 						switch(seqObject.GetType().ToString())
 						{
 							case "System.Xml.Schema.XmlSchemaElement":
@@ -1060,6 +1062,15 @@ namespace XMLQuikBuilderLib
 								
 							// A group definition inside a sequence produces no fields.
 							case "System.Xml.Schema.XmlSchemaGroup":
+								break;
+
+							// A group reference or a nested sequence adds its fields in place.
+							case "System.Xml.Schema.XmlSchemaGroupRef":
+								ProcessGroup(((XmlSchemaGroupRef) seqObject).Particle,pTabPage,pGroupBox,ElementNameSpace,ElementNSType);
+								break;
+
+							case "System.Xml.Schema.XmlSchemaSequence":
+								ProcessChoiceOrSequence((XmlSchemaSequence) seqObject,pTabPage,pGroupBox,ElementNameSpace,ElementNSType);
 								break;
 								
 							case "System.Xml.Schema.XmlSchemaChoice":
@@ -1571,16 +1582,13 @@ namespace XMLQuikBuilderLib
 				
 				if(annotation != null)
 				{
-					foreach (XmlSchemaDocumentation oDoc in annotation.Items) 
+					// Appinfo is passed over, and markup in the documentation gives its text.
+					foreach (XmlSchemaDocumentation oDoc in annotation.Items.OfType<XmlSchemaDocumentation>()) 
 					{
 						XmlNode[] oDocMarkup = oDoc.Markup;
 						foreach (XmlNode oNode in oDocMarkup)
 						{
-							// Assumes every documentation node is plain text. Markup such as an
-							// element inside xs:documentation fails the cast, and the whole
-							// element is abandoned with an error recorded.
-							XmlText oText = (XmlText)oNode;
-							controlAnnotation = controlAnnotation + oText.InnerText;
+							controlAnnotation = controlAnnotation + oNode.InnerText;
 						}
 					}
 				}
@@ -1979,13 +1987,12 @@ namespace XMLQuikBuilderLib
 				
 				if(annotation != null)
 				{
-					foreach (XmlSchemaDocumentation oDoc in annotation.Items) 
+					foreach (XmlSchemaDocumentation oDoc in annotation.Items.OfType<XmlSchemaDocumentation>()) 
 					{
 						XmlNode[] oDocMarkup = oDoc.Markup;
 						foreach (XmlNode oNode in oDocMarkup)
 						{
-							XmlText oText = (XmlText)oNode;
-							controlAnnotation = controlAnnotation + oText.InnerText;
+							controlAnnotation = controlAnnotation + oNode.InnerText;
 						}
 					}
 				}
@@ -2263,8 +2270,8 @@ namespace XMLQuikBuilderLib
 		{
 			try
 			{
-				// A wildcard with an empty namespace string gets no control.
-				if (element.Namespace.Length != 0)
+				// A wildcard with an empty or no namespace string gets no control.
+				if (element.Namespace != null && element.Namespace.Length != 0)
 				{
 					NBGxhtmlTextBox loxhtmlTextBox = new NBGxhtmlTextBox(this, GuiCollection);
 					loxhtmlTextBox.NameSpace = element.Namespace;
@@ -3619,11 +3626,11 @@ namespace XMLQuikBuilderLib
 							ArrangeChoiceGroupBoxComponents(ChoicegroupBox);
 							topPosition = TopInitializer + ChoicegroupBox.Height;
 
-							// Widens the choice box itself, not the outer group box. The outer box
-							// still grows through the left > GroupBox.Width check below.
+							// Widens the outer group box to hold the choice box, as for a nested
+							// group box.
 							if (ChoicegroupBox.Width > GroupBox.Width)
 							{
-							    ChoicegroupBox.Width = ChoicegroupBox.Width + 5;
+							    GroupBox.Width = ChoicegroupBox.Width + 10;
 							}
 
 							LeftInitializer = TopInitializer + ChoicegroupBox.Height + 15;
@@ -4073,13 +4080,14 @@ namespace XMLQuikBuilderLib
 		{
 			XmlValidatingReader lpValidated=null;
 			XmlTextReader loXMLData = null;
+			XmlTextReader loSchemaReader = null;
 			bool blnLoadOK = true;
 			
 		  try
 		  {				
 			    XmlSchemaCollection oSchemaCollection = new XmlSchemaCollection();
 
-				XmlTextReader loSchemaReader = new XmlTextReader(XsdFileName);
+				loSchemaReader = new XmlTextReader(XsdFileName);
 				loSchemaReader.XmlResolver = null;
 				// The schema is read again from its file into a schema collection, keyed by the
 				// target namespace, for the validating reader.
@@ -4092,7 +4100,8 @@ namespace XMLQuikBuilderLib
 				lpValidated.ValidationType=ValidationType.Schema;
 				// The document is loaded only when every node reads without a thrown exception.
 				// Validation messages raised through the handler do not stop the load.
-				if (XmlValidate(lpValidated) == true)
+				blnLoadOK = XmlValidate(lpValidated);
+				if (blnLoadOK == true)
 				{
 					pDataDoc.XmlResolver = null;
 					pDataDoc.Load(XmlFileName); 
@@ -4111,10 +4120,14 @@ namespace XMLQuikBuilderLib
 			finally
 			{
 				// Closing the validating reader also closes the text reader it wraps. The separate
-				// schema reader is never closed here.
+				// schema reader is closed too.
 				if (lpValidated != null)
 				{
 					lpValidated.Close();
+				}
+				if (loSchemaReader != null)
+				{
+					loSchemaReader.Close();
 				}
 			}
 			return blnLoadOK;

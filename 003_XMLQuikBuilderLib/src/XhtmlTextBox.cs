@@ -189,7 +189,7 @@ internal class NBGxhtmlTextBox : RichTextBox
 		try
 		{
 			textDoc.LoadXml ( this.Text.Trim() );
-			MessageBox.Show( "No Errors", "XML Quik Builder", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show( "No Errors", "XML Quik Builder", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 		catch(Exception exp)
 		{
@@ -221,8 +221,8 @@ internal class NBGxhtmlTextBox : RichTextBox
 		if(e.Button == System.Windows.Forms.MouseButtons.Right)
 		{
 			// Menu states are refreshed on each right-click before the menu is attached. Paste is
-			// offered only when the clipboard holds RTF-compatible data.
-			if(this.CanPaste(DataFormats.GetFormat(DataFormats.Rtf)))
+			// offered when the clipboard holds RTF-compatible data or plain text.
+			if(this.CanPaste(DataFormats.GetFormat(DataFormats.Rtf)) || this.CanPaste(DataFormats.GetFormat(DataFormats.Text)))
 				this.mnuPaste.Enabled = true;
 			else
 				this.mnuPaste.Enabled = false;
