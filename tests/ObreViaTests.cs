@@ -66,14 +66,16 @@ namespace XMLQuikBuilder.Tests
 
 			MivaNorFTPTransfer ftp = new MivaNorFTPTransfer("127.0.0.1", port, "xqb", "secret");
 			MainWindowTests.Field<Socket>(ftp, "ctrlConn").ReceiveTimeout = 10000;
+			File.Delete("one.txt");
 			TextReader input = Console.In;
 			// cancelled picks for queuesend and send, a relative and an absolute cd, then a send
-			Console.SetIn(new StringReader("queuesend\nsend\ncd " + name + "a\ncd /" + name + "\nsend\nexit\n"));
+			// and a get whose save is cancelled
+			Console.SetIn(new StringReader("queuesend\nsend\ncd " + name + "a\ncd /" + name + "\nsend\nget one.txt\nexit\n"));
 			try
 			{
 				Gui.Run(() =>
 				{
-					Gui.Answer(dialog => Gui.Press(dialog, "Cancel"), dialog => Gui.Press(dialog, "Cancel"), dialog => ProjectTests.OpenFile(dialog, local));
+					Gui.Answer(dialog => Gui.Press(dialog, "Cancel"), dialog => Gui.Press(dialog, "Cancel"), dialog => ProjectTests.OpenFile(dialog, local), dialog => Gui.Press(dialog, "Cancel"));
 					MainWindowTests.Call(ftp, "FtpCmdBuilder");
 				});
 			}
@@ -83,6 +85,7 @@ namespace XMLQuikBuilder.Tests
 			}
 
 			Assert.Equal("sent\r\n", File.ReadAllText(Path.Combine(root, name, "upload.txt")));
+			Assert.False(File.Exists("one.txt"));
 		}
 
 		/// <summary>

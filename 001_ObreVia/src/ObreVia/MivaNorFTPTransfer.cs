@@ -405,7 +405,8 @@ namespace ObreVia
                             dlg.Filter = "All files (*.*)|*.*";
                             dlg.DefaultExt = "*";
                             dlg.FileName = name;
-                            dlg.ShowDialog();
+                            if (dlg.ShowDialog() != DialogResult.OK)
+                                break;
 
                             // The untrimmed parameter is sent as the remote name; only the dialog
                             // suggestion uses the cleaned name.
@@ -681,7 +682,8 @@ namespace ObreVia
                 dlg.FileName = file;
                 dlg.Filter = "All files (*.*)|*.*";
                 dlg.DefaultExt = "*";
-                dlg.ShowDialog();
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
                 file = dlg.FileName;
             }
             else
