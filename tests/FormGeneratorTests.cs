@@ -403,13 +403,8 @@ namespace XMLQuikBuilder.Tests
 				component.DestroyGUI();
 
 				// a choice in the root's own sequence is on the form, and its option is written in its place
-				string schema = Path.Combine(folder, "Note.xsd");
-				File.WriteAllText(schema, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Note\"><xs:complexType><xs:sequence><xs:element name=\"Title\" type=\"xs:string\"/><xs:choice><xs:element name=\"Email\" type=\"xs:string\"/><xs:element name=\"Phone\" type=\"xs:string\"/></xs:choice><xs:element name=\"Body\" type=\"xs:string\"/></xs:sequence></xs:complexType></xs:element></xs:schema>");
-				XMLGUIComponent note = new XMLGUIComponent("STUDIO_EDITION_KEY");
-				Gui.Answer(picker => Gui.Press(picker, "OK"));
-				Assert.True(note.CreateXML(schema, folder, ""));
+				XMLGUIComponent note = Build("<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Note\"><xs:complexType><xs:sequence><xs:element name=\"Title\" type=\"xs:string\"/><xs:choice><xs:element name=\"Email\" type=\"xs:string\"/><xs:element name=\"Phone\" type=\"xs:string\"/></xs:choice><xs:element name=\"Body\" type=\"xs:string\"/></xs:sequence></xs:complexType></xs:element></xs:schema>", null);
 				gui = note.GUI();
-				gui.Show();
 				Assert.Equal(0, note.RunTimeErrorCount);
 				// the box takes its own row inside the form, and the next field follows below it
 				Control choice = gui.Controls.OfType<RENVAREXChoiceGroupBox>().Single();
