@@ -437,7 +437,7 @@ public class NewProject : System.Windows.Forms.Form
 			System.IO.Directory.CreateDirectory(DataDir);
 		}
 		catch (Exception ex) {
-			// A folder that can't be made is reported and the dialog stays open
+			// A folder that can't be made is reported, and the dialog is not closed as created
 			MessageBox.Show(ex.Message, "XML Quik Builder", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			this.DialogResult = DialogResult.None;
 			return;

@@ -30,8 +30,8 @@ namespace XMLQuikBuilderLib
 		}
 		/// <summary>
 		/// A named group box is bound to an element: a new child of the root for a new document, or
-		/// the first matching child for a loaded one. The same element is stored on the group box
-		/// and on the page, so RemoveControl can detach it later.
+		/// the first matching child for a loaded one. The element is stored on the group box, so
+		/// RemoveControl can detach it later, and on the page.
 		/// </summary>
 		internal void AddControl(Control pAnyControl,string nodeName,string ElementNameSpace,ObreVia.NAMESPACE_TYPE ElementNSType)
 		{
@@ -98,10 +98,11 @@ namespace XMLQuikBuilderLib
 		{
 			try 
 			{
-				if (pAnyControl is RENVAREXGroupBox && ((RENVAREXGroupBox)pAnyControl).mElement != null)
+				RENVAREXGroupBox pGroupBox = pAnyControl as RENVAREXGroupBox;
+				if (pGroupBox != null && pGroupBox.mElement != null)
 				{
-					mGuiParent.mRootElement.RemoveChild(((RENVAREXGroupBox)pAnyControl).mElement);
-					((RENVAREXGroupBox)pAnyControl).mElement = null;
+					mGuiParent.mRootElement.RemoveChild(pGroupBox.mElement);
+					pGroupBox.mElement = null;
 				}
 				this.Controls.Remove(pAnyControl);
 			}
