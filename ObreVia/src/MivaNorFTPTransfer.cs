@@ -84,7 +84,7 @@ namespace ObreVia
 
         #endregion Login to Server
 
-        #region FTP mCommand queue
+        #region FTP command queue
 
         /// <summary>
         /// Runs every queued node in order. Each node issues CWD; the reply handler then drives
@@ -182,7 +182,7 @@ namespace ObreVia
                         {
                             // overwrite file
                             case 'o':
-                                // create mCommandQueue node
+                                // create command queue node
                                 newCommand = new CommandQueueNode(FtpCmd.STOR, parameter, cwd, localPath, nfo.Size, 0, "I");
                                 // enqueue
                                 mCommandQueue.Add(newCommand);
@@ -194,7 +194,7 @@ namespace ObreVia
                                 // below.
                                 if (canAppend == false)
                                     break;
-                                // create mCommandQueue node
+                                // create command queue node
                                 newCommand = new CommandQueueNode(FtpCmd.APPE, parameter, cwd, localPath, nfo.Size, file.Length, "I");
 
                                 // enqueue
@@ -208,7 +208,7 @@ namespace ObreVia
                     }
 
 
-                    // create mCommandQueue node
+                    // create command queue node
                     newCommand = new CommandQueueNode(FtpCmd.STOR, parameter, cwd, localPath, 0, file.Length, "I");
 
                     // enqueue
@@ -240,7 +240,7 @@ namespace ObreVia
                         {
                             // overwrite file
                             case 'o':
-                                // create mCommandQueue node
+                                // create command queue node
                                 newCommand = new CommandQueueNode(FtpCmd.RETR, parameter, cwd, localPath, nfo.Size, 0, "I");
                                 // enqueue
                                 mCommandQueue.Add(newCommand);
@@ -252,7 +252,7 @@ namespace ObreVia
                                 // full RETR.
                                 if (canResume == false)
                                     break;
-                                // create mCommandQueue node
+                                // create command queue node
                                 newCommand = new CommandQueueNode(FtpCmd.REST, parameter, cwd, localPath, nfo.Size, file.Length, "I");
 
                                 // enqueue
@@ -265,7 +265,7 @@ namespace ObreVia
                         }
                     }
 
-                    // create mCommandQueue node
+                    // create command queue node
                     newCommand = new CommandQueueNode(FtpCmd.RETR, parameter, cwd, localPath, nfo.Size, 0, "I");
 
                     // enqueue
@@ -311,7 +311,7 @@ namespace ObreVia
                 return false;
 
             CommandQueueNode temp = (CommandQueueNode)mCommandQueue[swapA];
-            mCommandQueue[swapA] = (CommandQueueNode)mCommandQueue[withB];
+            mCommandQueue[swapA] = mCommandQueue[withB];
             mCommandQueue[withB] = temp;
             return true;
         }
@@ -320,7 +320,7 @@ namespace ObreVia
         {
             mCommandQueue.Clear();
         }
-        #endregion FTP mCommand Queue
+        #endregion FTP command queue
 
 
         /// Runs in a continuous loop
@@ -528,7 +528,7 @@ namespace ObreVia
 
 
 
-        // builds and sends a current directory mCommandstring to the server
+        // builds and sends a current directory command string to the server
 
 
         void CurrentDir()
@@ -561,7 +561,7 @@ namespace ObreVia
         }
 
 
-        // sends exit mCommand to the server
+        // sends exit command to the server
         // exits
         void Exit()
         {
@@ -591,7 +591,7 @@ namespace ObreVia
             filename = theFile;
             rDir = new StringBuilder();
 
-            // send data type mCommand - ascii for dir
+            // send data type command - ascii for dir
             SendFtpCmd(FtpCmd.TYPE, "A", FtpFunct.ShowDir);
 
             // Process reply
@@ -703,7 +703,7 @@ namespace ObreVia
                     case 'o':
                         // configure the FileStream
                         ioStream = new FileStream(file, FileMode.Truncate);
-                        // send data type mCommand - binary for regular files
+                        // send data type command - binary for regular files
                         SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.GetFile);
                         // Process reply
                         ProcessFtpRply(CmdCtrlRecvCmd());
@@ -721,7 +721,7 @@ namespace ObreVia
                         // length before RETR; it is reset once the chain returns.
                         resumeFile = true;
 
-                        // send data type mCommand - binary for regular files
+                        // send data type command - binary for regular files
                         SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.GetFile);
                         // Process reply
                         ProcessFtpRply(CmdCtrlRecvCmd());
@@ -739,7 +739,7 @@ namespace ObreVia
             ioStream = new FileStream(file, FileMode.Create);
 
 
-            // send data type mCommand - binary for regular files
+            // send data type command - binary for regular files
             SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.GetFile);
             // Process reply
             ProcessFtpRply(CmdCtrlRecvCmd());
@@ -835,7 +835,7 @@ namespace ObreVia
                     case 'o':
                         // configure the FileStream
                         ioStream = new FileStream(local.FullName, FileMode.Open);
-                        // send data type mCommand - binary for regular files
+                        // send data type command - binary for regular files
                         SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.SendFile);
                         // Process confirmation
                         ProcessFtpRply(CmdCtrlRecvCmd());
@@ -848,7 +848,7 @@ namespace ObreVia
                         ioStream = new FileStream(local.FullName, FileMode.Open);
                         // Set pointer to end of local file
                         ioStream.Position = nfo.Size;
-                        // send data type mCommand - binary for regular files
+                        // send data type command - binary for regular files
                         SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.AppendSendFile);
                         // Process confirmation
                         ProcessFtpRply(CmdCtrlRecvCmd());
@@ -866,7 +866,7 @@ namespace ObreVia
 
             // configure the FileStream
             ioStream = new FileStream(local.FullName, FileMode.Open);
-            // send data type mCommand - binary for regular files
+            // send data type command - binary for regular files
             SendFtpCmd(FtpCmd.TYPE, "I", FtpFunct.SendFile);
             // Process confirmation
             ProcessFtpRply(CmdCtrlRecvCmd());
@@ -962,7 +962,7 @@ namespace ObreVia
             // A reply shorter than four characters makes Substring throw.
             return message.Substring(0, 4);
         }
-        // Receives a MCommand from the server and stores in member var
+        // Receives a command from the server and stores in member var
 
         string CmdCtrlRecvCmd()
         {
@@ -1030,7 +1030,6 @@ namespace ObreVia
             DateTime dt2 = System.DateTime.Now;
             TimeSpan ts = dt2.Subtract(dt1);
 
-            float a = bytes;
             bytes = bytes / 1000;
             float time = (ts.Milliseconds) / 1000f;
             time += 0.01f;
@@ -1077,7 +1076,6 @@ namespace ObreVia
             DateTime dt2 = System.DateTime.Now;
             TimeSpan ts = dt2.Subtract(dt1);
 
-            float a = bytes;
             bytes = bytes / 1000;
             float time = (ts.Milliseconds) / 1000f;
             time += 0.01f;
@@ -1172,7 +1170,6 @@ namespace ObreVia
             txConn.Shutdown(SocketShutdown.Both);
             txConn.Close();
 
-            float a = bytes;
             bytes = bytes / 1000;
             float time = (ts.Milliseconds / 1000);
             time += 0.01f;
@@ -1239,14 +1236,13 @@ namespace ObreVia
             // grab timespan
             TimeSpan ts = dt2.Subtract(dt1);
 
-            float a = bytes;
             bytes = bytes / 1000;
             float time = (ts.Milliseconds) / 1000L;
             time += 0.01f;
         }
 
         // Sys reply from the fTP server
-        // MCommand was stored in the member param: CmdBuffer
+        // Command was stored in the member param: CmdBuffer
         // Deciphers required response and funcion to perform
         // Performs the required actions by sending new commands and funcitons to server
 
@@ -2266,7 +2262,7 @@ namespace ObreVia
         }
 
         // Takes a byte arry as param
-        // Sends that ba mCommand string
+        // Sends that ba command string
         void CmdCtrlSend(byte[] data)
         {
             int n = ctrlConn.Send(data, 0, data.Length, SocketFlags.None);
@@ -2274,7 +2270,6 @@ namespace ObreVia
             // written.
             while (n < data.Length)
                 n += ctrlConn.Send(data, n, data.Length - n, SocketFlags.None);
-            string s = Encoding.ASCII.GetString(data);
         }
 
         // Takes the command & a param
