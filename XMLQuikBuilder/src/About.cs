@@ -19,8 +19,8 @@ namespace XMLQuikBuilder {
 		/// <summary>
 		/// Once true, later timer ticks do nothing.
 		/// </summary>
-		private System.Boolean DisplayFullBright = false;
-		private System.Double OpacityDegree = 0.0;
+		private bool DisplayFullBright = false;
+		private double OpacityDegree = 0.0;
 		public About() {
 			//
 			// Required for Windows Form Designer support

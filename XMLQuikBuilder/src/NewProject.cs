@@ -418,9 +418,9 @@ public class NewProject : System.Windows.Forms.Form
 		string ProjectDir = this.txtProjectFolder.Text;
 
 		// Stored directories always end in a backslash. For example, "C:\Proj" becomes "C:\Proj\".
-		if (!(ProjectDir.EndsWith((@"\"))))
+		if (!ProjectDir.EndsWith(@"\"))
 		{
-			ProjectDir += (@"\");
+			ProjectDir += @"\";
 		}
 
 		string DataDir = this.txtDataFileLocations.Text;
@@ -429,9 +429,9 @@ public class NewProject : System.Windows.Forms.Form
 			// folder is accepted.
 			System.IO.Directory.CreateDirectory(ProjectDir);
 
-			if (!(DataDir.EndsWith((@"\"))))
+			if (!DataDir.EndsWith(@"\"))
 			{
-				DataDir += (@"\");
+				DataDir += @"\";
 			}
 
 			System.IO.Directory.CreateDirectory(DataDir);
@@ -457,8 +457,8 @@ public class NewProject : System.Windows.Forms.Form
 		if (Result == DialogResult.OK)
 		{
 			// The data folder defaults to the chosen project folder and can be changed afterwards.
-			this.txtProjectFolder.Text = (DirSel.txtPath).Text;
-			this.txtDataFileLocations.Text = (DirSel.txtPath).Text;
+			this.txtProjectFolder.Text = DirSel.txtPath.Text;
+			this.txtDataFileLocations.Text = DirSel.txtPath.Text;
 		}
 		DirSel.Dispose();
 	}
@@ -488,7 +488,7 @@ public class NewProject : System.Windows.Forms.Form
 		DialogResult Result = DirSel.ShowDialog();
 		if (Result == DialogResult.OK)
 		{
-			this.txtDataFileLocations.Text = (DirSel.txtPath).Text;
+			this.txtDataFileLocations.Text = DirSel.txtPath.Text;
 		}
 		DirSel.Dispose();
 	}
@@ -557,9 +557,9 @@ public class NewProject : System.Windows.Forms.Form
 			if ((li != null) && (li.Text == "PurchaseOrder"))
 			{
 				this.txtProjectName.Text = li.Text;
-				this.txtProjectFolder.Text = baseDirectory + (@"Samples");
-				this.txtDataFileLocations.Text = baseDirectory + (@"Samples");
-				this.txtSchemaFile.Text = baseDirectory + (@"Samples\po.xsd");
+				this.txtProjectFolder.Text = baseDirectory + @"Samples";
+				this.txtDataFileLocations.Text = baseDirectory + @"Samples";
+				this.txtSchemaFile.Text = baseDirectory + @"Samples\po.xsd";
 				this.txtSchemaFile.ReadOnly = true;
 				this.txtSchemaFile.Enabled = true;
 				this.cmdSchemaFile.Enabled = false;
@@ -567,9 +567,9 @@ public class NewProject : System.Windows.Forms.Form
 			else if ((li != null) && (li.Text == "Books"))
 			{
 				this.txtProjectName.Text = li.Text;
-				this.txtProjectFolder.Text = baseDirectory + (@"Samples");
-				this.txtDataFileLocations.Text = baseDirectory + (@"Samples");
-				this.txtSchemaFile.Text = baseDirectory + (@"Samples\books.xsd");
+				this.txtProjectFolder.Text = baseDirectory + @"Samples";
+				this.txtDataFileLocations.Text = baseDirectory + @"Samples";
+				this.txtSchemaFile.Text = baseDirectory + @"Samples\books.xsd";
 				this.txtSchemaFile.ReadOnly = true;
 				this.txtSchemaFile.Enabled = true;
 				this.cmdSchemaFile.Enabled = false;
@@ -577,9 +577,9 @@ public class NewProject : System.Windows.Forms.Form
 			else if ((li != null) && (li.Text == "Library"))
 			{
 				this.txtProjectName.Text = li.Text;
-				this.txtProjectFolder.Text = baseDirectory + (@"Samples");
-				this.txtDataFileLocations.Text = baseDirectory + (@"Samples");;
-				this.txtSchemaFile.Text = baseDirectory + (@"Samples\Library.xsd");
+				this.txtProjectFolder.Text = baseDirectory + @"Samples";
+				this.txtDataFileLocations.Text = baseDirectory + @"Samples";
+				this.txtSchemaFile.Text = baseDirectory + @"Samples\Library.xsd";
 				this.txtSchemaFile.ReadOnly = true;
 				this.txtSchemaFile.Enabled = true;
 				this.cmdSchemaFile.Enabled = false;

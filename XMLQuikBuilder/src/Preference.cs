@@ -572,7 +572,7 @@ namespace XMLQuikBuilder
 
 			// Select the Horizontal File Tree Width to Display
 			numTree.Value = MainApp.mPreferences.MaxHorizontalSliderWidth;
-			numErrors.Value = (decimal)MainApp.mPreferences.MaxVerticalSliderHeight;
+			numErrors.Value = MainApp.mPreferences.MaxVerticalSliderHeight;
 
 			foreach(CultureInfo ci in CultureInfo.GetCultures(CultureTypes.AllCultures))
 				cbCulture.Items.Add(ci.EnglishName);
@@ -837,9 +837,9 @@ namespace XMLQuikBuilder
 		/// <param name="e">Event of the sender</param>
 		private void numErrors_ValueChanged(object sender, System.EventArgs e)
 		{
-			NumericUpDown nTree = (NumericUpDown)sender;
-			MainApp.mPreferences.MaxVerticalSliderHeight = Convert.ToInt32(nTree.Value);
-			MainApp.mRegistry.setRegistryKeyValue("MaxVerticalSliderHeight", nTree.Value.ToString());
+			NumericUpDown nErrors = (NumericUpDown)sender;
+			MainApp.mPreferences.MaxVerticalSliderHeight = Convert.ToInt32(nErrors.Value);
+			MainApp.mRegistry.setRegistryKeyValue("MaxVerticalSliderHeight", nErrors.Value.ToString());
 
 			// The group box is 15 pixels taller than the preference; for example, 100 gives 115.
 			MainApp.grpCompilationError.Height = MainApp.mPreferences.MaxVerticalSliderHeight + 15;
