@@ -903,7 +903,6 @@ namespace XMLQuikBuilder
 		{
 			// The tooltip shows the full text of the item under the pointer, so long messages can
 			// be read without widening the column.
-			System.Drawing.Point ptTip = this.PointToScreen(new System.Drawing.Point(Cursor.Position.X,Cursor.Position.Y));
 			ListViewItem eachItem = lstException.GetItemAt(e.X,e.Y);
 			if (eachItem != null)
 			{
