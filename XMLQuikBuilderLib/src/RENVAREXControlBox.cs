@@ -689,7 +689,7 @@ namespace XMLQuikBuilderLib
 				}
 				// The new set is created under the parent of the current element, so it becomes a
 				// sibling of the existing records.
-				XmlNode pNewGroup = this.CreateNewXmlGroup(((XmlElement)this.mpGroupBox.mElement).ParentNode);
+				XmlNode pNewGroup = this.CreateNewXmlGroup(this.mpGroupBox.mElement.ParentNode);
 				// With no new set the current record stays as it is.
 				if(pNewGroup == null)
 					return;
@@ -1050,7 +1050,7 @@ namespace XMLQuikBuilderLib
 				{
 					// Each node is matched to a field by its name. A node with no matching control
 					// is ignored.
-					Control pCtrl = (Control)this.mpGroupBox.GetChildControl(itemNode.Name);
+					Control pCtrl = this.mpGroupBox.GetChildControl(itemNode.Name);
 					if(pCtrl != null)
 					{
 						if(pCtrl is RENVAREXTextBox)
@@ -1108,7 +1108,7 @@ namespace XMLQuikBuilderLib
 			{
 				foreach (XmlNode itemNode in pList)
 				{
-					Control pCtrl = (Control)this.mpGroupBox.GetChildControl(itemNode.Name);
+					Control pCtrl = this.mpGroupBox.GetChildControl(itemNode.Name);
 					if(pCtrl != null)
 					{
 						if(pCtrl is RENVAREXTextBox)
@@ -1151,8 +1151,8 @@ namespace XMLQuikBuilderLib
 					Control pCtrl = null;
 					// A text node's name is "#text", so its value is matched to the control named
 					// after the element that holds it.
-					if(itemNode is XmlText){pCtrl = (Control)((RENVAREXGroupBox)pGroupBox).GetChildControl(itemNode.ParentNode.Name);}
-					else {pCtrl = (Control)((RENVAREXGroupBox)pGroupBox).GetChildControl(itemNode.Name);}
+					if(itemNode is XmlText){pCtrl = pGroupBox.GetChildControl(itemNode.ParentNode.Name);}
+					else {pCtrl = pGroupBox.GetChildControl(itemNode.Name);}
 					if(pCtrl != null)
 					{
 						if(pCtrl is RENVAREXTextBox)
@@ -1210,7 +1210,7 @@ namespace XMLQuikBuilderLib
 			{
 				foreach (XmlNode itemNode in pList)
 				{
-					Control pCtrl = (Control)((RENVAREXGroupBox)pGroupBox).GetChildControl(itemNode.Name);
+					Control pCtrl = pGroupBox.GetChildControl(itemNode.Name);
 					if(pCtrl != null)
 					{
 						if(pCtrl is RENVAREXTextBox)

@@ -3032,7 +3032,7 @@ namespace XMLQuikBuilderLib
 						int ctrlCount = 0;
 						while (ctrlCount < oControl.Controls.Count)
 						{
-							Control GroupControl = (Control) oControl.Controls[ctrlCount];
+							Control GroupControl = oControl.Controls[ctrlCount];
 							if (GroupControl is RENVAREXGroupBox)
 							{
 								RENVAREXTabPage loNewTabPage = new RENVAREXTabPage(GuiCollection, this);
