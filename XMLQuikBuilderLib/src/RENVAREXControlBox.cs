@@ -871,7 +871,7 @@ namespace XMLQuikBuilderLib
 					mItems.MoveNext();
 					// Controls are matched by their exact runtime type name. A subclass with
 					// another name is skipped.
-					string szXMLType = mItems.Current.GetType().Name.ToString();
+					string szXMLType = mItems.Current.GetType().Name;
 					if(String.Compare(szXMLType,"RENVAREXLabelBox") == 0)
 					{
 						RENVAREXLabelBox pLabelBox = (RENVAREXLabelBox)mItems.Current;

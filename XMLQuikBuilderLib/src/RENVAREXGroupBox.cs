@@ -151,7 +151,7 @@ namespace XMLQuikBuilderLib
                 for (int i = 0; i < children.Count; i++)
                 {
                     controlEnum.MoveNext();
-                    string strControlType = controlEnum.Current.GetType().Name.ToString();
+                    string strControlType = controlEnum.Current.GetType().Name;
 
                     // Exact type names are compared, so subclasses of these controls are not
                     // reset. Labels, control boxes and xhtml boxes are left as they are.

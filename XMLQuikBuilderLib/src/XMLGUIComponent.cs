@@ -3115,7 +3115,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 					switch (label)
 					{
 						case "RENVAREXLabelBox":
@@ -3350,7 +3350,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 					switch (label)
 					{
 						case "RENVAREXLabelBox":
@@ -3565,7 +3565,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 					switch (label)
 					{
 						case "RENVAREXLabelBox":
@@ -3824,7 +3824,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 					switch (label)
 					{
 						case "RENVAREXLabelBox":
@@ -4216,7 +4216,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 
 					// Only the first control whose Name matches ControlName, ignoring case,
 					// receives the node text. Later controls with the same name are never filled.
@@ -4290,7 +4290,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 					if (string.Compare(label, "RENVAREXTextBox") == 0) 
 					{
 						RENVAREXTextBox loTextBox=(RENVAREXTextBox)Ctrl.Current;
@@ -4370,7 +4370,7 @@ namespace XMLQuikBuilderLib
 				{
 					Ctrl.MoveNext();
 
-					string label = Ctrl.Current.GetType().Name.ToString();
+					string label = Ctrl.Current.GetType().Name;
 					
 					if (string.Compare(label, "RENVAREXTextBox") == 0) 
 					{
